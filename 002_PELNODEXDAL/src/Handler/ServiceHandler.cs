@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using PELNODEX.Model;
+using PELNODEX.DAL.Dao;
+using System.Collections;
+using Newtonsoft.Json;
+
+namespace PELNODEX.DAL.Handler
+{
+	/// <summary>
+	/// 服务信息构造类
+	/// </summary>
+	public class ServiceHandler
+	{
+		/// <summary>
+		/// Built up by GetFullList during one query, so create one handler per query.
+		/// </summary>
+		public IList<ServiceInfo> servicelist = new List<ServiceInfo>();
+	  /// <summary>
+	  /// ParseFullJson appends objects back to back with no separators or brackets, so for several
+	  /// rows the result is not a JSON array.
+	  /// </summary>
+	  public StringBuilder json = new StringBuilder();
+		public void GetFullList(object sender, object parameterObj, IList list)
+		{
+		  ServiceInfo service = GetFullService(sender);
+      if (service != null)
+        servicelist.Add(service);
+		}
+
+	  public void ParseFullJson(object sender, object parameterObj, IList list)
+	  {
+      // A null row serializes as "null".
+      json.Append(JsonConvert.SerializeObject(GetFullService(sender)));
+    }
+
+		/// <summary>
+		/// Loads the owner, category, up to 4 attachments, up to 10 keywords and extras for one
+		/// service; returns null for null input.
+		/// </summary>
+		public ServiceInfo GetFullService(Object sender)
+		{
+			try
+			{
+				if (sender != null)
+				{
+					ServiceInfo service = (ServiceInfo)sender;
+
+					UserInfo user = new UserInfo();
+					user.UserID = service.UserID;
+					UserInfo tmp = new UserInfo();
+					tmp = UserInfoSqlMapDao.Instance.GetDetail(user);
+					if (tmp != null)
+					{
+						service.User = tmp;
+						service.UserName = service.User.UserName;
+					}
+					else
+					{
+						//找不到用户时删除该服务
+						ServiceInfoSqlMapDao.Instance.Delete(service);
+					}
+
+					ServiceCategory servicecategory = new ServiceCategory();
+					servicecategory.CategoryID = service.CategoryID;
+					ServiceCategory tmpca = new ServiceCategory();
+					tmpca = ServiceCategorySqlMapDao.Instance.GetDetail(servicecategory);
+					if (tmpca != null)
+					{
+						service.CategoryName = tmpca.CategoryName;
+					}
+					else
+					{
+						// A missing category also deletes the service, yet the method carries on
+						// building it.
+						ServiceInfoSqlMapDao.Instance.Delete(service);
+					}
+
+					Hashtable htat = new Hashtable();
+					htat.Add("TopCount", 4);
+					htat.Add("ServiceID", service.ServiceID);
+					htat.Add("State", 1);
+					IList<ServiceAttachment> attlist = ServiceAttachmentSqlMapDao.Instance.GetListByParameters(htat);
+					service.AttachList = attlist;
+					htat.Clear();
+					// Keys here differ in case and spelling from the attachment query (TopCounts,
+					// serviceID, state), and must match the key-relation statement as written.
+					htat.Add("TopCounts", 10);
+					htat.Add("serviceID", service.ServiceID);
+					htat.Add("state", 1);
+					IList<ServiceKeyRela> relalist = ServiceKeyRelaSqlMapDao.Instance.GetListByParameters(htat);
+
+					Keyword key = new Keyword();
+					IList<string> keywords = new List<string>();
+					foreach (ServiceKeyRela rela in relalist)
+					{
+						// One Keyword object is reused, and each keyword ID costs one query.
+						key.KeyID = rela.KeyID;
+						// Throws, wrapped below, if a related keyword no longer exists.
+						keywords.Add(KeywordSqlMapDao.Instance.GetDetail(key).Content);
+					}
+					service.KeyWords = keywords;
+					htat.Clear();
+					htat.Add("serviceID", service.ServiceID);
+					htat.Add("state", 1);
+					// isDel 0 together with state 1 selects only non-deleted, active extras.
+					htat.Add("isDel", 0);
+					IList<ExtraService> extraservicelist = ExtraServiceSqlMapDao.Instance.GetListByParameters(htat);
+					service.ExtraList = extraservicelist;
+				  return service;
+				}
+        else
+        {
+				  return null;
+        }
+			}
+			catch (Exception e)
+			{
+				throw new Exception("Error executing ServiceHandler,  Cause: " + e.Message, e);
+			}
+		}
+	}
+}
