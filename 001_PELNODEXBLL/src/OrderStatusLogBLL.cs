@@ -5,6 +5,7 @@ using PELNODEX.DAL;
 using PELNODEX.Model;
 using PELNODEX.DAL.Interface;
 using PELNODEX.Common;
+using PELNODEX.Common.Enum;
 using System.Collections;
 using PELNODEX.DAL.Dao;
 
