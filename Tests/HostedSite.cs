@@ -36,6 +36,18 @@ namespace PELNODEX.Tests
             }
         }
 
+        /// <summary>
+        /// Runs the body inside a request of the hosted site and fails with what failed there.
+        /// </summary>
+        public static void Run(Action body)
+        {
+            string failure = Runner.Run(body);
+            if (failure != null)
+            {
+                Xunit.Assert.Fail(failure);
+            }
+        }
+
         private static void CopyFolder(string from, string to)
         {
             Directory.CreateDirectory(to);
@@ -70,6 +82,29 @@ namespace PELNODEX.Tests
             HttpRuntime.ProcessRequest(request);
             request.Done.WaitOne(TimeSpan.FromSeconds(60));
             return output.ToString();
+        }
+
+        /// <summary>
+        /// Runs the body (a lambda that captures nothing, so that it crosses into this domain)
+        /// inside a request on Default.aspx; a failure comes back as its text.
+        /// </summary>
+        public string Run(Action body)
+        {
+            Directory.CreateDirectory(TestMail.Folder);
+            HttpContext.Current = new HttpContext(new SimpleWorkerRequest("Default.aspx", "", new StringWriter()));
+            try
+            {
+                body();
+                return null;
+            }
+            catch (Exception e)
+            {
+                return e.ToString();
+            }
+            finally
+            {
+                HttpContext.Current = null;
+            }
         }
 
         public override object InitializeLifetimeService()

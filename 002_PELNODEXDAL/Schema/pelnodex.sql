@@ -8,6 +8,35 @@ DELIMITER //
 CREATE OR REPLACE FUNCTION newid() RETURNS CHAR(36) NOT DETERMINISTIC NO SQL
 RETURN UUID()//
 
+-- The paging procedure of every paged statement (parameterMap PagerParams in Maps/Pager.xml):
+-- rows PageIndex (from 1) of pages of PageSize from TableName (a table, or a derived table with
+-- an alias) with FieldList (default *), filtered by Where (SQL text, may be empty) and sorted by
+-- Order (SQL text without ORDER BY) where SortType is 3, or by PrimaryKey ascending (1) or
+-- descending (2). TotalCount and TotalPageCount come back as output parameters.
+CREATE OR REPLACE PROCEDURE sp_Pager(
+  IN TableName TEXT, IN FieldList TEXT, IN PrimaryKey VARCHAR(255), IN StrWhere TEXT,
+  IN StrOrder TEXT, IN SortType INT, IN PageSize INT, IN PageIndex INT,
+  OUT TotalCount INT, OUT TotalPageCount INT)
+BEGIN
+  DECLARE filter TEXT DEFAULT IF(IFNULL(TRIM(StrWhere), '') = '', '', CONCAT(' WHERE (', StrWhere, ')'));
+  DECLARE sorting TEXT DEFAULT CASE
+    WHEN SortType = 1 THEN CONCAT(' ORDER BY ', PrimaryKey, ' ASC')
+    WHEN SortType = 2 THEN CONCAT(' ORDER BY ', PrimaryKey, ' DESC')
+    WHEN IFNULL(TRIM(StrOrder), '') <> '' THEN CONCAT(' ORDER BY ', StrOrder)
+    ELSE '' END;
+  SET @pager_sql = CONCAT('SELECT COUNT(*) INTO @pager_total FROM ', TableName, filter);
+  PREPARE pager_statement FROM @pager_sql;
+  EXECUTE pager_statement;
+  DEALLOCATE PREPARE pager_statement;
+  SET TotalCount = @pager_total;
+  SET TotalPageCount = IF(PageSize > 0, CEIL(@pager_total / PageSize), 0);
+  SET @pager_sql = CONCAT('SELECT ', IF(IFNULL(TRIM(FieldList), '') = '', '*', FieldList), ' FROM ', TableName,
+    filter, sorting, ' LIMIT ', GREATEST(PageSize, 0), ' OFFSET ', (GREATEST(PageIndex, 1) - 1) * GREATEST(PageSize, 0));
+  PREPARE pager_statement FROM @pager_sql;
+  EXECUTE pager_statement;
+  DEALLOCATE PREPARE pager_statement;
+END//
+
 DELIMITER ;
 
 -- 首页图片轮播
@@ -23,3 +52,96 @@ CREATE OR REPLACE TABLE Links (
   BeginDate DATETIME NOT NULL,
   EndDate DATETIME NOT NULL
 ) DEFAULT CHARSET = utf8mb4;
+
+-- 会员
+CREATE OR REPLACE TABLE UserInfo (
+  UserID VARCHAR(36) NOT NULL PRIMARY KEY,
+  UserName VARCHAR(255),
+  RealName VARCHAR(255),
+  Password VARCHAR(255),
+  Email VARCHAR(255),
+  RoleID VARCHAR(36),
+  Description TEXT,
+  PhotoPath VARCHAR(255),
+  Gender INT NOT NULL DEFAULT 0,
+  PhoneNo VARCHAR(255),
+  Birthday DATETIME,
+  QQNo VARCHAR(255),
+  Province VARCHAR(255),
+  City VARCHAR(255),
+  Address VARCHAR(255),
+  GoodRating INT NOT NULL DEFAULT 0,
+  BadRating INT NOT NULL DEFAULT 0,
+  ReceiveDigest TINYINT(1) NOT NULL DEFAULT 0,
+  LastLogin DATETIME,
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  UpdateDate DATETIME,
+  BeginDate DATETIME,
+  EndDate DATETIME,
+  WMAS_UK VARCHAR(255),
+  WMAS_CK VARCHAR(255)
+) DEFAULT CHARSET = utf8mb4;
+
+-- 会员资料
+CREATE OR REPLACE TABLE UserField (
+  FieldID VARCHAR(36) NOT NULL PRIMARY KEY,
+  UserID VARCHAR(36),
+  Industry VARCHAR(255),
+  Education VARCHAR(255),
+  Income VARCHAR(255),
+  Marrige VARCHAR(255),
+  Hobby VARCHAR(255),
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  UpdateDate DATETIME,
+  BeginDate DATETIME,
+  EndDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
+-- 激活码与找回密码码, 每个用户每种用途一行
+CREATE OR REPLACE TABLE ActivationCode (
+  ACID VARCHAR(36) NOT NULL PRIMARY KEY,
+  UserID VARCHAR(36),
+  Code VARCHAR(255),
+  Status INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  EndDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
+-- 按IP记录的登录失败次数
+CREATE OR REPLACE TABLE FailedLogins (
+  IpAddress VARCHAR(36) NOT NULL PRIMARY KEY,
+  ErrorCount INT NOT NULL DEFAULT 0,
+  LastUpdate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
+-- 角色
+CREATE OR REPLACE TABLE RoleInfo (
+  RoleID VARCHAR(36) NOT NULL PRIMARY KEY,
+  RoleName VARCHAR(255),
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  UpdateDate DATETIME,
+  BeginDate DATETIME,
+  EndDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
+-- 黑名单: UserID屏蔽了BlackUser
+CREATE OR REPLACE TABLE BlackList (
+  ListID VARCHAR(36) NOT NULL PRIMARY KEY,
+  UserID VARCHAR(36),
+  BlackUser VARCHAR(255),
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  UpdateDate DATETIME,
+  BeginDate DATETIME,
+  EndDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
+INSERT INTO RoleInfo (RoleID, RoleName, IsDel, State, CreateDate, UpdateDate, BeginDate, EndDate)
+VALUES (newid(), 'visitor', 0, 1, NOW(), NOW(), NOW(), NOW());

@@ -22,6 +22,14 @@ namespace PELNODEX.Common
                 message.IsBodyHtml = true;
                 using (SmtpClient client = new SmtpClient())
                 {
+                    // Mono's SmtpClient does not take these from the configuration under ASP.NET.
+                    client.DeliveryMethod = settings.DeliveryMethod;
+                    client.PickupDirectoryLocation = settings.SpecifiedPickupDirectory.PickupDirectoryLocation;
+                    if (!string.IsNullOrEmpty(settings.Network.Host))
+                    {
+                        client.Host = settings.Network.Host;
+                        client.Port = settings.Network.Port;
+                    }
                     client.Send(message);
                 }
             }

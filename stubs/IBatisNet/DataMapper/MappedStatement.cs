@@ -212,6 +212,15 @@ namespace IBatisNet.DataMapper
             return Probe.Get(Parameter, name);
         }
 
+        /// <summary>
+        /// The value that a dynamic element tests: null where the parameter has no such member,
+        /// so that one statement serves a scalar parameter ("value") and an object.
+        /// </summary>
+        public object Find(string name)
+        {
+            return name.Contains("[]") || Probe.Has(Parameter, name) ? Get(name) : null;
+        }
+
         public string AddParameter(object value)
         {
             DbParameter parameter = Command.CreateParameter();
@@ -273,13 +282,13 @@ namespace IBatisNet.DataMapper
             switch (tag)
             {
                 case "isNull":
-                    return context.Get(property) == null ? RenderChildren(context) : null;
+                    return context.Find(property) == null ? RenderChildren(context) : null;
                 case "isNotNull":
-                    return context.Get(property) != null ? RenderChildren(context) : null;
+                    return context.Find(property) != null ? RenderChildren(context) : null;
                 case "isEmpty":
-                    return IsEmpty(context.Get(property)) ? RenderChildren(context) : null;
+                    return IsEmpty(context.Find(property)) ? RenderChildren(context) : null;
                 case "isNotEmpty":
-                    return !IsEmpty(context.Get(property)) ? RenderChildren(context) : null;
+                    return !IsEmpty(context.Find(property)) ? RenderChildren(context) : null;
                 case "isParameterPresent":
                     return context.Parameter != null ? RenderChildren(context) : null;
                 case "isNotParameterPresent":
@@ -308,7 +317,7 @@ namespace IBatisNet.DataMapper
 
         private bool IsEqual(SqlContext context)
         {
-            object value = context.Get(Attribute("property"));
+            object value = context.Find(Attribute("property"));
             object other = element.HasAttribute("compareProperty") ? context.Get(Attribute("compareProperty")) : Attribute("compareValue");
             return string.Equals(AsText(value), AsText(other), StringComparison.OrdinalIgnoreCase);
         }

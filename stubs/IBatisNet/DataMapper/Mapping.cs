@@ -187,10 +187,12 @@ namespace IBatisNet.DataMapper
         }
 
         /// <summary>
-        /// Whether the object has the member (a key of a Hashtable, a property of a class).
+        /// Whether the object has the member: a key of a Hashtable, a property of a class, "value"
+        /// of a scalar. A dotted path is judged by its first member.
         /// </summary>
-        public static bool Has(object target, string name)
+        public static bool Has(object target, string path)
         {
+            string name = path.Split('.')[0];
             if (target == null)
             {
                 return false;
@@ -200,11 +202,12 @@ namespace IBatisNet.DataMapper
             {
                 return dictionary.Contains(name);
             }
-            return IsScalar(target) || Property(target.GetType(), name) != null;
+            return IsScalar(target) ? name == "value" : Property(target.GetType(), name) != null;
         }
 
         /// <summary>
-        /// The value of a member, a dotted path of members, or of the scalar parameter itself.
+        /// The value of a member, a dotted path of members, or of the scalar parameter itself
+        /// (whatever name a #Name# gives it).
         /// </summary>
         public static object Get(object target, string path)
         {
