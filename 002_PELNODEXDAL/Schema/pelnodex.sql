@@ -143,5 +143,69 @@ CREATE OR REPLACE TABLE BlackList (
   EndDate DATETIME
 ) DEFAULT CHARSET = utf8mb4;
 
+-- 菜单: ParentID为'0'的是顶级菜单
+CREATE OR REPLACE TABLE Menu (
+  MenuID VARCHAR(36) NOT NULL PRIMARY KEY,
+  MenuName VARCHAR(255),
+  ParentID VARCHAR(36),
+  IconPath VARCHAR(255),
+  PageUrl VARCHAR(255),
+  IsBack TINYINT(1) NOT NULL DEFAULT 0,
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  UpdateDate DATETIME,
+  BeginDate DATETIME,
+  EndDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
+-- 基础数据: 按DataKey分组的取值
+CREATE OR REPLACE TABLE BaseData (
+  DataID VARCHAR(36) NOT NULL PRIMARY KEY,
+  DataKey VARCHAR(255),
+  DataValue VARCHAR(255),
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  UpdateDate DATETIME,
+  BeginDate DATETIME,
+  EndDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
+-- 行政区划
+CREATE OR REPLACE TABLE GBAD (
+  ADID VARCHAR(36) NOT NULL PRIMARY KEY,
+  ADCode VARCHAR(255),
+  ADLevel VARCHAR(255),
+  ADParentCode VARCHAR(255),
+  ADName VARCHAR(255),
+  ADENName VARCHAR(255)
+) DEFAULT CHARSET = utf8mb4;
+
+-- 提现账户类型
+CREATE OR REPLACE TABLE AccountType (
+  AccountTypeID VARCHAR(36) NOT NULL PRIMARY KEY,
+  AccountTypeName VARCHAR(255),
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  UpdateDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
+-- 用户的提现账户
+CREATE OR REPLACE TABLE UserAccount (
+  UserAccountID VARCHAR(36) NOT NULL PRIMARY KEY,
+  AccountTypeID VARCHAR(36),
+  UserID VARCHAR(36),
+  Account VARCHAR(255),
+  OpenAccountAdress VARCHAR(255),
+  RealName VARCHAR(255),
+  PhoneNo VARCHAR(255),
+  State INT NOT NULL DEFAULT 0,
+  IsDel INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  UpdateDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
 INSERT INTO RoleInfo (RoleID, RoleName, IsDel, State, CreateDate, UpdateDate, BeginDate, EndDate)
 VALUES (newid(), 'visitor', 0, 1, NOW(), NOW(), NOW(), NOW());
