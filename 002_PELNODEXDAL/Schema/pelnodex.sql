@@ -207,5 +207,109 @@ CREATE OR REPLACE TABLE UserAccount (
   UpdateDate DATETIME
 ) DEFAULT CHARSET = utf8mb4;
 
+-- 服务
+CREATE OR REPLACE TABLE ServiceInfo (
+  ServiceID VARCHAR(36) NOT NULL PRIMARY KEY,
+  UserID VARCHAR(36),
+  CategoryID VARCHAR(36),
+  Title VARCHAR(255),
+  Description TEXT,
+  Instruction TEXT,
+  Duration INT NOT NULL DEFAULT 0,
+  Price DECIMAL(18,2) NOT NULL DEFAULT 0,
+  Shippable TINYINT(1) NOT NULL DEFAULT 0,
+  NativeShipCharge DECIMAL(18,2) NOT NULL DEFAULT 0,
+  OtherShipCharge DECIMAL(18,2) NOT NULL DEFAULT 0,
+  IsMobileService TINYINT(1) NOT NULL DEFAULT 0,
+  MobileBrand VARCHAR(255),
+  MobileModel VARCHAR(255),
+  NeedStock TINYINT(1) NOT NULL DEFAULT 0,
+  Stock INT NOT NULL DEFAULT 0,
+  ServiceFrom VARCHAR(255),
+  ExtraFor VARCHAR(255),
+  HasVideo TINYINT(1) NOT NULL DEFAULT 0,
+  GoodRating INT NOT NULL DEFAULT 0,
+  MiddleRating INT NOT NULL DEFAULT 0,
+  BadRating INT NOT NULL DEFAULT 0,
+  SalesCount INT NOT NULL DEFAULT 0,
+  ViewCount INT NOT NULL DEFAULT 0,
+  StatusID INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  IsDel INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  UpdateDate DATETIME,
+  BeginDate DATETIME,
+  EndDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
+-- 服务分类
+CREATE OR REPLACE TABLE ServiceCategory (
+  CategoryID VARCHAR(36) NOT NULL PRIMARY KEY,
+  CategoryName VARCHAR(255),
+  Sequence DOUBLE NOT NULL DEFAULT 0,
+  Color VARCHAR(255),
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  UpdateDate DATETIME,
+  BeginDate DATETIME,
+  EndDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
+-- 关键字
+CREATE OR REPLACE TABLE Keyword (
+  Counter INT NOT NULL DEFAULT 0,
+  KeyID VARCHAR(36) NOT NULL PRIMARY KEY,
+  Content VARCHAR(255),
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  UpdateDate DATETIME,
+  BeginDate DATETIME,
+  EndDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
+-- 服务与关键字的关联
+CREATE OR REPLACE TABLE ServiceKeyRela (
+  RelaID VARCHAR(36) NOT NULL PRIMARY KEY,
+  KeyID VARCHAR(36),
+  ServiceID VARCHAR(36),
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  UpdateDate DATETIME,
+  BeginDate DATETIME,
+  EndDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
+-- 服务的图片与视频
+CREATE OR REPLACE TABLE ServiceAttachment (
+  VideoLength VARCHAR(255),
+  AttachmentID VARCHAR(36) NOT NULL PRIMARY KEY,
+  ServiceID VARCHAR(36),
+  ImagePath VARCHAR(255),
+  VideoPath VARCHAR(255),
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  UpdateDate DATETIME,
+  CreateDate DATETIME,
+  BeginDate DATETIME,
+  EndDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
+-- 附加服务
+CREATE OR REPLACE TABLE ExtraService (
+  ExtraID VARCHAR(36) NOT NULL PRIMARY KEY,
+  ServiceID VARCHAR(36),
+  Title VARCHAR(255),
+  Price DECIMAL(18,2) NOT NULL DEFAULT 0,
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME,
+  UpdateDate DATETIME,
+  BeginDate DATETIME,
+  EndDate DATETIME
+) DEFAULT CHARSET = utf8mb4;
+
 INSERT INTO RoleInfo (RoleID, RoleName, IsDel, State, CreateDate, UpdateDate, BeginDate, EndDate)
 VALUES (newid(), 'visitor', 0, 1, NOW(), NOW(), NOW(), NOW());
