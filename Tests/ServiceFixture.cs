@@ -60,6 +60,23 @@ namespace PELNODEX.Tests
         }
 
         /// <summary>
+        /// A service in force without images, written through ServiceInfoBLL.Add.
+        /// </summary>
+        public static ServiceInfo AddService(string sellerId, string categoryId, string title, params string[] keywords)
+        {
+            ServiceInfo service = new ServiceInfo();
+            service.ServiceID = System.Guid.NewGuid().ToString();
+            service.UserID = sellerId;
+            service.CategoryID = categoryId;
+            service.Title = title;
+            service.Description = "about " + title;
+            service.Instruction = "";
+            service.Price = 10;
+            ServiceInfoBLL.Instance.Add(service, keywords, new List<string>());
+            return service;
+        }
+
+        /// <summary>
         /// Publishes "title{tag}" with the keywords and one image per name; the new ServiceID.
         /// </summary>
         public static string Publish(string tag, string sellerId, string categoryId, string[] keywords, params string[] images)

@@ -95,7 +95,7 @@ namespace PELNODEX.Tests
                 Assert.False(SiteFileExists("/UploadFile/second" + tag + "_thumb.jpg"));
                 Assert.True(SiteFileExists("/UploadFile/third" + tag + "_thumb.jpg"));
                 Assert.Equal(new[] { "kept", "new" + tag.Substring(0, 6) }, service.KeyWords.OrderBy(k => k).ToArray());
-                Assert.Equal("kept,new" + tag.Substring(0, 6), ServiceInfoBLL.Instance.GetTagList(serviceId));
+                Assert.Equal(new[] { "kept", "new" + tag.Substring(0, 6) }, ServiceInfoBLL.Instance.GetTagList(serviceId).Split(',').OrderBy(k => k));
 
                 service.Price = 5;
                 ServiceInfoBLL.Instance.UpdateServiceInfo(service);

@@ -47,10 +47,10 @@ CREATE OR REPLACE TABLE Links (
   Url VARCHAR(255),
   IsDel INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 1,
-  CreateDate DATETIME NOT NULL,
-  UpdateDate DATETIME NOT NULL,
-  BeginDate DATETIME NOT NULL,
-  EndDate DATETIME NOT NULL
+  CreateDate DATETIME(3) NOT NULL,
+  UpdateDate DATETIME(3) NOT NULL,
+  BeginDate DATETIME(3) NOT NULL,
+  EndDate DATETIME(3) NOT NULL
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 会员
@@ -65,7 +65,7 @@ CREATE OR REPLACE TABLE UserInfo (
   PhotoPath VARCHAR(255),
   Gender INT NOT NULL DEFAULT 0,
   PhoneNo VARCHAR(255),
-  Birthday DATETIME,
+  Birthday DATETIME(3),
   QQNo VARCHAR(255),
   Province VARCHAR(255),
   City VARCHAR(255),
@@ -73,13 +73,13 @@ CREATE OR REPLACE TABLE UserInfo (
   GoodRating INT NOT NULL DEFAULT 0,
   BadRating INT NOT NULL DEFAULT 0,
   ReceiveDigest TINYINT(1) NOT NULL DEFAULT 0,
-  LastLogin DATETIME,
+  LastLogin DATETIME(3),
   IsDel INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  UpdateDate DATETIME,
-  BeginDate DATETIME,
-  EndDate DATETIME,
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3),
   WMAS_UK VARCHAR(255),
   WMAS_CK VARCHAR(255)
 ) DEFAULT CHARSET = utf8mb4;
@@ -95,10 +95,10 @@ CREATE OR REPLACE TABLE UserField (
   Hobby VARCHAR(255),
   IsDel INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  UpdateDate DATETIME,
-  BeginDate DATETIME,
-  EndDate DATETIME
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 激活码与找回密码码, 每个用户每种用途一行
@@ -107,15 +107,15 @@ CREATE OR REPLACE TABLE ActivationCode (
   UserID VARCHAR(36),
   Code VARCHAR(255),
   Status INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  EndDate DATETIME
+  CreateDate DATETIME(3),
+  EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 按IP记录的登录失败次数
 CREATE OR REPLACE TABLE FailedLogins (
   IpAddress VARCHAR(36) NOT NULL PRIMARY KEY,
   ErrorCount INT NOT NULL DEFAULT 0,
-  LastUpdate DATETIME
+  LastUpdate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 角色
@@ -124,10 +124,10 @@ CREATE OR REPLACE TABLE RoleInfo (
   RoleName VARCHAR(255),
   IsDel INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  UpdateDate DATETIME,
-  BeginDate DATETIME,
-  EndDate DATETIME
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 黑名单: UserID屏蔽了BlackUser
@@ -137,10 +137,10 @@ CREATE OR REPLACE TABLE BlackList (
   BlackUser VARCHAR(255),
   IsDel INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  UpdateDate DATETIME,
-  BeginDate DATETIME,
-  EndDate DATETIME
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 菜单: ParentID为'0'的是顶级菜单
@@ -153,10 +153,10 @@ CREATE OR REPLACE TABLE Menu (
   IsBack TINYINT(1) NOT NULL DEFAULT 0,
   IsDel INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  UpdateDate DATETIME,
-  BeginDate DATETIME,
-  EndDate DATETIME
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 基础数据: 按DataKey分组的取值
@@ -166,10 +166,10 @@ CREATE OR REPLACE TABLE BaseData (
   DataValue VARCHAR(255),
   IsDel INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  UpdateDate DATETIME,
-  BeginDate DATETIME,
-  EndDate DATETIME
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 行政区划
@@ -188,8 +188,8 @@ CREATE OR REPLACE TABLE AccountType (
   AccountTypeName VARCHAR(255),
   IsDel INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  UpdateDate DATETIME
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 用户的提现账户
@@ -203,8 +203,8 @@ CREATE OR REPLACE TABLE UserAccount (
   PhoneNo VARCHAR(255),
   State INT NOT NULL DEFAULT 0,
   IsDel INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  UpdateDate DATETIME
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 服务
@@ -236,10 +236,10 @@ CREATE OR REPLACE TABLE ServiceInfo (
   StatusID INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 0,
   IsDel INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  UpdateDate DATETIME,
-  BeginDate DATETIME,
-  EndDate DATETIME
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 服务分类
@@ -250,10 +250,10 @@ CREATE OR REPLACE TABLE ServiceCategory (
   Color VARCHAR(255),
   IsDel INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  UpdateDate DATETIME,
-  BeginDate DATETIME,
-  EndDate DATETIME
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 关键字
@@ -263,10 +263,10 @@ CREATE OR REPLACE TABLE Keyword (
   Content VARCHAR(255),
   IsDel INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  UpdateDate DATETIME,
-  BeginDate DATETIME,
-  EndDate DATETIME
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 服务与关键字的关联
@@ -276,10 +276,10 @@ CREATE OR REPLACE TABLE ServiceKeyRela (
   ServiceID VARCHAR(36),
   IsDel INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  UpdateDate DATETIME,
-  BeginDate DATETIME,
-  EndDate DATETIME
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 服务的图片与视频
@@ -291,10 +291,10 @@ CREATE OR REPLACE TABLE ServiceAttachment (
   VideoPath VARCHAR(255),
   IsDel INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 0,
-  UpdateDate DATETIME,
-  CreateDate DATETIME,
-  BeginDate DATETIME,
-  EndDate DATETIME
+  UpdateDate DATETIME(3),
+  CreateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 附加服务
@@ -305,10 +305,23 @@ CREATE OR REPLACE TABLE ExtraService (
   Price DECIMAL(18,2) NOT NULL DEFAULT 0,
   IsDel INT NOT NULL DEFAULT 0,
   State INT NOT NULL DEFAULT 0,
-  CreateDate DATETIME,
-  UpdateDate DATETIME,
-  BeginDate DATETIME,
-  EndDate DATETIME
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
+) DEFAULT CHARSET = utf8mb4;
+
+-- 收藏的服务
+CREATE OR REPLACE TABLE Favorite (
+  FavoriteID VARCHAR(36) NOT NULL PRIMARY KEY,
+  UserID VARCHAR(36),
+  ServiceID VARCHAR(36),
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
 INSERT INTO RoleInfo (RoleID, RoleName, IsDel, State, CreateDate, UpdateDate, BeginDate, EndDate)

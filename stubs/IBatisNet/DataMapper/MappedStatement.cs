@@ -81,7 +81,7 @@ namespace IBatisNet.DataMapper
             }
             else
             {
-                SqlContext context = new SqlContext(command, parameterObject);
+                SqlContext context = new SqlContext(command, parameterObject, types);
                 command.CommandText = body.Render(context) ?? "";
             }
             return command;
@@ -169,7 +169,7 @@ namespace IBatisNet.DataMapper
             using (DbCommand command = connection.CreateCommand())
             {
                 command.Transaction = transaction;
-                command.CommandText = body.Render(new SqlContext(command, parameterObject));
+                command.CommandText = body.Render(new SqlContext(command, parameterObject, types));
                 object key = Probe.Convert(command.ExecuteScalar(), types.Resolve(resultClass) ?? typeof(object));
                 if (property.Length > 0 && parameterObject != null)
                 {
@@ -188,12 +188,14 @@ namespace IBatisNet.DataMapper
     {
         public readonly DbCommand Command;
         public readonly object Parameter;
+        public readonly TypeResolver Types;
         public readonly Stack<object> Items = new Stack<object>();
 
-        public SqlContext(DbCommand command, object parameter)
+        public SqlContext(DbCommand command, object parameter, TypeResolver types)
         {
             Command = command;
             Parameter = parameter;
+            Types = types;
         }
 
         /// <summary>
@@ -232,13 +234,14 @@ namespace IBatisNet.DataMapper
     }
 
     /// <summary>
-    /// An element of a statement: its text, #Name# and $Name$, and the dynamic elements
+    /// An element of a statement: its text, #Name# (#Name,type=int# converts the value) and
+    /// $Name$, and the dynamic elements
     /// dynamic, isNull, isNotNull, isEmpty, isNotEmpty, isEqual, isNotEqual, isParameterPresent,
     /// isNotParameterPresent, isPropertyAvailable, isNotPropertyAvailable and iterate.
     /// </summary>
     internal class SqlNode
     {
-        private static readonly Regex inline = new Regex(@"#([^#:,]+)(?:[:,][^#]*)?#|\$([^$]+)\$");
+        private static readonly Regex inline = new Regex(@"#([^#:,]+)(?:,type=(\w+))?(?:[:,][^#]*)?#|\$([^$]+)\$");
         private readonly XmlElement element;
         private readonly string tag;
         private readonly List<object> children = new List<object>();
@@ -392,9 +395,14 @@ namespace IBatisNet.DataMapper
             {
                 if (match.Groups[1].Success)
                 {
-                    return context.AddParameter(context.Get(match.Groups[1].Value.Trim()));
+                    object value = context.Get(match.Groups[1].Value.Trim());
+                    if (match.Groups[2].Success)
+                    {
+                        value = Probe.Convert(value, context.Types.Resolve(match.Groups[2].Value));
+                    }
+                    return context.AddParameter(value);
                 }
-                return AsText(context.Get(match.Groups[2].Value.Trim()));
+                return AsText(context.Get(match.Groups[3].Value.Trim()));
             });
         }
     }
