@@ -324,5 +324,22 @@ CREATE OR REPLACE TABLE Favorite (
   EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
+-- 作品分享: 图片或视频的作品
+CREATE OR REPLACE TABLE WorksShare (
+  ShareID VARCHAR(36) NOT NULL PRIMARY KEY,
+  UserID VARCHAR(36),
+  ServiceID VARCHAR(36),
+  AttachFormat INT NOT NULL DEFAULT 0,
+  AttachPath VARCHAR(255),
+  StatusID INT NOT NULL DEFAULT 0,
+  Description VARCHAR(255),
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
+) DEFAULT CHARSET = utf8mb4;
+
 INSERT INTO RoleInfo (RoleID, RoleName, IsDel, State, CreateDate, UpdateDate, BeginDate, EndDate)
 VALUES (newid(), 'visitor', 0, 1, NOW(), NOW(), NOW(), NOW());
