@@ -108,15 +108,8 @@ namespace PELNODEX.BLL
                 // The status change and the sales count update share one transaction.
                 SqlMap.BeginTransaction();
                 order.StatusID = (int)OrderState.Complete;
-                // Update also adds the item quantity to the sales count when the status is
-                // Complete, and the lines below add it again, so one completion raises SalesCount
-                // by twice the quantity.
+                // Update adds the item quantity to the sales count when the status is Complete.
                 Update(order);
-
-                OrderItem orderItem = OrderItemBLL.Instance.GetOrderItemByOrderID(order.OrderID);
-                ServiceInfo service = ServiceInfoBLL.Instance.GetDetail(orderItem.ServiceID);
-                service.SalesCount = service.SalesCount + orderItem.Quantity;
-                ServiceInfoBLL.Instance.Update(service);
 
                 SqlMap.CommitTransaction();
                 return true;

@@ -341,5 +341,87 @@ CREATE OR REPLACE TABLE WorksShare (
   EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
+-- 订单
+CREATE OR REPLACE TABLE OrderInfo (
+  OrderID VARCHAR(36) NOT NULL PRIMARY KEY,
+  OrderCode VARCHAR(255),
+  Buyer VARCHAR(255),
+  Seller VARCHAR(255),
+  StatusID INT NOT NULL DEFAULT 0,
+  Remark VARCHAR(255),
+  ShipCharge DECIMAL(18,2) NOT NULL DEFAULT 0,
+  IsLocalPayment TINYINT(1) NOT NULL DEFAULT 0,
+  Total DECIMAL(18,2) NOT NULL DEFAULT 0,
+  Payment DECIMAL(18,2) NOT NULL DEFAULT 0,
+  Duration INT NOT NULL DEFAULT 0,
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3),
+  WMAS_UK VARCHAR(255),
+  WMAS_CK VARCHAR(255)
+) DEFAULT CHARSET = utf8mb4;
+
+-- 订单明细: 主服务一项(ExtraID为空), 每个附加服务一项
+CREATE OR REPLACE TABLE OrderItem (
+  OrderItemID VARCHAR(36) NOT NULL PRIMARY KEY,
+  ServiceID VARCHAR(36),
+  ExtraID VARCHAR(36),
+  OrderID VARCHAR(36),
+  Price DECIMAL(18,2) NOT NULL DEFAULT 0,
+  Quantity INT NOT NULL DEFAULT 0,
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
+) DEFAULT CHARSET = utf8mb4;
+
+-- 订单状态日志: "状态:时间戳"以$相连
+CREATE OR REPLACE TABLE OrderStatusLog (
+  LogId VARCHAR(36) NOT NULL PRIMARY KEY,
+  LogContent TEXT,
+  OrderId VARCHAR(36),
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3)
+) DEFAULT CHARSET = utf8mb4;
+
+-- 订单留言记录
+CREATE OR REPLACE TABLE OrderLog (
+  HistoryId VARCHAR(36) NOT NULL PRIMARY KEY,
+  OrderID VARCHAR(36),
+  Sender VARCHAR(255),
+  Receiver VARCHAR(255),
+  Title VARCHAR(255),
+  LogContent TEXT,
+  StatusID INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  IsDel INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
+) DEFAULT CHARSET = utf8mb4;
+
+-- 公告与提醒
+CREATE OR REPLACE TABLE Bulletin (
+  BulletinID VARCHAR(36) NOT NULL PRIMARY KEY,
+  Title VARCHAR(255),
+  BulletinContent TEXT,
+  UserID VARCHAR(36),
+  IsRead TINYINT(1) NOT NULL DEFAULT 0,
+  ShowAlert TINYINT(1) NOT NULL DEFAULT 0,
+  RedirectID VARCHAR(36),
+  StatusID INT NOT NULL DEFAULT 0,
+  IsDel INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
+) DEFAULT CHARSET = utf8mb4;
+
 INSERT INTO RoleInfo (RoleID, RoleName, IsDel, State, CreateDate, UpdateDate, BeginDate, EndDate)
 VALUES (newid(), 'visitor', 0, 1, NOW(), NOW(), NOW(), NOW());
