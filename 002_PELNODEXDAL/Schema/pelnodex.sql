@@ -441,5 +441,36 @@ CREATE OR REPLACE TABLE FeedBack (
   EndDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
+-- 提现记录
+CREATE OR REPLACE TABLE WithDrawLog (
+  WithdrawLogID VARCHAR(36) NOT NULL PRIMARY KEY,
+  UserID VARCHAR(36),
+  AccountTypeID VARCHAR(36),
+  Account VARCHAR(255),
+  OpenAccountAdress VARCHAR(255),
+  RealName VARCHAR(255),
+  PhoneNo VARCHAR(255),
+  Amount DECIMAL(18,2) NOT NULL DEFAULT 0,
+  LastStatus INT NOT NULL DEFAULT 0,
+  WithDrawStatus INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3)
+) DEFAULT CHARSET = utf8mb4;
+
+-- 在线支付记录
+CREATE OR REPLACE TABLE PaymentHistory (
+  HistoryId VARCHAR(36) NOT NULL PRIMARY KEY,
+  UserId VARCHAR(36),
+  ServiceId VARCHAR(36),
+  PaymentAccount VARCHAR(255),
+  TradeNo VARCHAR(255),
+  OrderCode VARCHAR(255),
+  TotalFee DECIMAL(18,2) NOT NULL DEFAULT 0,
+  TradeStatus VARCHAR(255),
+  IpAddress VARCHAR(255),
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3)
+) DEFAULT CHARSET = utf8mb4;
+
 INSERT INTO RoleInfo (RoleID, RoleName, IsDel, State, CreateDate, UpdateDate, BeginDate, EndDate)
 VALUES (newid(), 'visitor', 0, 1, NOW(), NOW(), NOW(), NOW());

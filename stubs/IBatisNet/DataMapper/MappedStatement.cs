@@ -25,7 +25,7 @@ namespace IBatisNet.DataMapper
         private ResultMap resultMap;
         private ParameterMap parameterMap;
 
-        public MappedStatement(XmlElement element, TypeResolver types)
+        public MappedStatement(XmlElement element, TypeResolver types, Dictionary<string, XmlElement> fragments)
         {
             Id = element.GetAttribute("id");
             isProcedure = element.LocalName == "procedure";
@@ -33,12 +33,12 @@ namespace IBatisNet.DataMapper
             resultMapId = element.GetAttribute("resultMap");
             parameterMapId = element.GetAttribute("parameterMap");
             this.types = types;
-            body = new SqlNode(element);
+            body = new SqlNode(element, fragments);
             foreach (XmlNode child in element.ChildNodes)
             {
                 if (child.LocalName == "selectKey")
                 {
-                    SelectKey = new SelectKey((XmlElement)child, types);
+                    SelectKey = new SelectKey((XmlElement)child, types, fragments);
                 }
             }
         }
@@ -155,13 +155,13 @@ namespace IBatisNet.DataMapper
         private readonly TypeResolver types;
         private readonly SqlNode body;
 
-        public SelectKey(XmlElement element, TypeResolver types)
+        public SelectKey(XmlElement element, TypeResolver types, Dictionary<string, XmlElement> fragments)
         {
             IsPost = element.GetAttribute("type") == "post";
             property = element.GetAttribute("property");
             resultClass = element.GetAttribute("resultClass");
             this.types = types;
-            body = new SqlNode(element);
+            body = new SqlNode(element, fragments);
         }
 
         public object Run(DbConnection connection, DbTransaction transaction, object parameterObject)
@@ -235,7 +235,7 @@ namespace IBatisNet.DataMapper
 
     /// <summary>
     /// An element of a statement: its text, #Name# (#Name,type=int# converts the value) and
-    /// $Name$, and the dynamic elements
+    /// $Name$, include of a sql fragment, and the dynamic elements
     /// dynamic, isNull, isNotNull, isEmpty, isNotEmpty, isEqual, isNotEqual, isParameterPresent,
     /// isNotParameterPresent, isPropertyAvailable, isNotPropertyAvailable and iterate.
     /// </summary>
@@ -246,7 +246,7 @@ namespace IBatisNet.DataMapper
         private readonly string tag;
         private readonly List<object> children = new List<object>();
 
-        public SqlNode(XmlElement element)
+        public SqlNode(XmlElement element, Dictionary<string, XmlElement> fragments)
         {
             this.element = element;
             tag = element.LocalName;
@@ -256,9 +256,18 @@ namespace IBatisNet.DataMapper
                 {
                     children.Add(child.Value);
                 }
+                else if (child.LocalName == "include")
+                {
+                    XmlElement fragment;
+                    if (!fragments.TryGetValue(((XmlElement)child).GetAttribute("refid"), out fragment))
+                    {
+                        throw new ConfigurationException("No sql fragment " + ((XmlElement)child).GetAttribute("refid"));
+                    }
+                    children.Add(new SqlNode(fragment, fragments));
+                }
                 else if (child is XmlElement && child.LocalName != "selectKey")
                 {
-                    children.Add(new SqlNode((XmlElement)child));
+                    children.Add(new SqlNode((XmlElement)child, fragments));
                 }
             }
         }

@@ -30,6 +30,7 @@ namespace IBatisNet.DataMapper
         private readonly Dictionary<string, MappedStatement> statements = new Dictionary<string, MappedStatement>();
         private readonly Dictionary<string, ResultMap> resultMaps = new Dictionary<string, ResultMap>();
         private readonly Dictionary<string, ParameterMap> parameterMaps = new Dictionary<string, ParameterMap>();
+        private readonly Dictionary<string, XmlElement> fragments = new Dictionary<string, XmlElement>();
         private readonly ThreadLocal<Session> session = new ThreadLocal<Session>();
 
         public SqlMapper(string configPath)
@@ -96,17 +97,21 @@ namespace IBatisNet.DataMapper
             {
                 parameterMaps[element.GetAttribute("id")] = new ParameterMap(element);
             }
+            foreach (XmlElement element in map.GetElementsByTagName("sql", "*"))
+            {
+                fragments[element.GetAttribute("id")] = element;
+            }
             XmlNodeList groups = map.GetElementsByTagName("statements", "*");
             foreach (XmlElement group in groups)
             {
                 foreach (XmlNode node in group.ChildNodes)
                 {
                     XmlElement element = node as XmlElement;
-                    if (element == null)
+                    if (element == null || element.LocalName == "sql")
                     {
                         continue;
                     }
-                    MappedStatement statement = new MappedStatement(element, types);
+                    MappedStatement statement = new MappedStatement(element, types, fragments);
                     if (statements.ContainsKey(statement.Id))
                     {
                         throw new ConfigurationException("Statement " + statement.Id + " is defined twice");
