@@ -30,7 +30,7 @@ namespace PELNODEX.Tests
             {
                 string tag = TestMail.NewTag();
                 string seller = NewSeller(tag);
-                string buyer = NewSeller("b" + tag.Substring(1));
+                string buyer = NewSeller("b" + tag);
                 ServiceInfo service = AddService(seller, NewCategory(tag), "rated" + tag);
                 string orderId = OrderInfoBLL.Instance.OrderService(service.ServiceID, buyer, null).Split('=')[1];
                 FeedBackBLL bll = FeedBackBLL.Instance;
@@ -50,7 +50,7 @@ namespace PELNODEX.Tests
                 IList<FeedBack> page = bll.GetPagedFeedBack(1, 2, "ServiceID='" + service.ServiceID + "'", "Content asc", ref count);
                 Assert.Equal(3, count);
                 Assert.Equal(new[] { "bad", "good" }, page.Select(f => f.Content));
-                Assert.Equal("sellerb" + tag.Substring(1), page[0].User.UserName);
+                Assert.Equal("sellerb" + tag, page[0].User.UserName);
 
                 feedback.Reply = "thank you";
                 Assert.Equal(1, bll.UpdateFeedBack(feedback));

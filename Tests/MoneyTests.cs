@@ -16,7 +16,7 @@ namespace PELNODEX.Tests
         private static string Orders(string tag, out string seller, params object[][] orders)
         {
             seller = NewSeller(tag);
-            string buyer = NewSeller("b" + tag.Substring(1));
+            string buyer = NewSeller("b" + tag);
             ServiceInfo service = AddService(seller, NewCategory(tag), "sold" + tag);
             foreach (object[] figures in orders)
             {

@@ -31,7 +31,7 @@ namespace PELNODEX.Tests
                 ExtraServiceBLL.Instance.AddExtraService(extra);
                 extras.Add(extra.ExtraID);
             }
-            buyer = NewSeller("b" + tag.Substring(1));
+            buyer = NewSeller("b" + tag);
             return service;
         }
 
@@ -58,7 +58,7 @@ namespace PELNODEX.Tests
                 Assert.Equal((int)OrderState.Unfinished, order.StatusID);
                 Assert.Equal("uk" + tag, order.WMAS_UK);
                 Assert.Equal("", order.WMAS_CK);
-                Assert.Equal("b" + tag.Substring(1), order.BuyerName.Substring("seller".Length));
+                Assert.Equal("sellerb" + tag, order.BuyerName);
                 Assert.Equal("seller" + tag, order.SellerName);
                 Assert.Equal(4, order.Duration);
                 Assert.Matches(@"^\d{22}$", order.OrderCode);
@@ -79,9 +79,8 @@ namespace PELNODEX.Tests
                 Assert.Equal("seller" + tag, Assert.Single(OrderInfoBLL.Instance.GetOrderListPage(pager)).SellerName);
                 Assert.Equal(1, pager.TotalCount);
 
-                int orders = OrderInfoBLL.Instance.GetMaxCounts();
-                Assert.ThrowsAny<Exception>(() => OrderInfoBLL.Instance.OrderService("none" + tag, buyer, null));
-                Assert.Equal(orders, OrderInfoBLL.Instance.GetMaxCounts());
+                Assert.ThrowsAny<Exception>(() => OrderInfoBLL.Instance.OrderService("none" + tag, "b" + tag, null));
+                Assert.DoesNotContain(OrderInfoBLL.Instance.GetList(), o => o.Buyer == "b" + tag);
             });
         }
 

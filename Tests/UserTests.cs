@@ -127,10 +127,10 @@ namespace PELNODEX.Tests
                 Assert.Equal(2, pager.TotalCount);
                 Assert.Equal(2, pager.TotalPageCount);
 
-                int count = UserInfoBLL.Instance.GetMaxCounts();
+                Assert.True(UserInfoBLL.Instance.GetMaxCounts() >= 2);
                 Assert.Equal(1, UserInfoBLL.Instance.Delete(first));
-                Assert.Equal(count - 1, UserInfoBLL.Instance.GetMaxCounts());
                 Assert.Null(UserInfoBLL.Instance.GetDetail(first));
+                Assert.DoesNotContain(UserInfoBLL.Instance.GetList(), u => u.UserID == first);
                 Assert.Equal("用户不存在", UserInfoBLL.Instance.GetUserName(first));
             });
         }

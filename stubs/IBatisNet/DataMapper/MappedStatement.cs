@@ -242,14 +242,20 @@ namespace IBatisNet.DataMapper
     internal class SqlNode
     {
         private static readonly Regex inline = new Regex(@"#([^#:,]+)(?:,type=(\w+))?(?:[:,][^#]*)?#|\$([^$]+)\$");
-        private readonly XmlElement element;
         private readonly string tag;
+        private readonly string text;
+        private readonly Dictionary<string, string> attributes = new Dictionary<string, string>();
         private readonly List<object> children = new List<object>();
 
         public SqlNode(XmlElement element, Dictionary<string, XmlElement> fragments)
         {
-            this.element = element;
+            // The XML is read here once: statements render on many threads at a time.
             tag = element.LocalName;
+            text = element.InnerText;
+            foreach (XmlAttribute attribute in element.Attributes)
+            {
+                attributes[attribute.LocalName] = attribute.Value;
+            }
             foreach (XmlNode child in element.ChildNodes)
             {
                 if (child is XmlText || child is XmlCDataSection || child is XmlWhitespace || child is XmlSignificantWhitespace)
@@ -277,12 +283,13 @@ namespace IBatisNet.DataMapper
         /// </summary>
         public string Text
         {
-            get { return element.InnerText; }
+            get { return text; }
         }
 
         private string Attribute(string name)
         {
-            return element.GetAttribute(name);
+            string value;
+            return attributes.TryGetValue(name, out value) ? value : "";
         }
 
         /// <summary>
@@ -330,7 +337,7 @@ namespace IBatisNet.DataMapper
         private bool IsEqual(SqlContext context)
         {
             object value = context.Find(Attribute("property"));
-            object other = element.HasAttribute("compareProperty") ? context.Get(Attribute("compareProperty")) : Attribute("compareValue");
+            object other = attributes.ContainsKey("compareProperty") ? context.Get(Attribute("compareProperty")) : Attribute("compareValue");
             return string.Equals(AsText(value), AsText(other), StringComparison.OrdinalIgnoreCase);
         }
 
@@ -372,7 +379,7 @@ namespace IBatisNet.DataMapper
         /// </summary>
         private string RenderChildren(SqlContext context)
         {
-            bool dropFirstPrepend = tag == "dynamic" || element.HasAttribute("prepend");
+            bool dropFirstPrepend = tag == "dynamic" || attributes.ContainsKey("prepend");
             StringBuilder sql = new StringBuilder();
             foreach (object child in children)
             {
