@@ -281,6 +281,7 @@ namespace PELNODEX.BLL
                     "' and SenderState=1) or (Sender='" + safeContactUserId +
                     "' and Receiver='" + safeUserId + "' and ReceiverState=1" + ")";
                 IList<Message> messagelist = this.dao.GetPagedList(pager);
+                recordcount = pager.TotalCount;
                 // Marks the fetched page as read for userid after loading it. The returned objects
                 // still carry the IsRead values they were loaded with.
                 MessageBLL.Instance.ReadMessage(messagelist, userid);

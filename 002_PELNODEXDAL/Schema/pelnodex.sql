@@ -472,5 +472,74 @@ CREATE OR REPLACE TABLE PaymentHistory (
   UpdateDate DATETIME(3)
 ) DEFAULT CHARSET = utf8mb4;
 
+-- 站内短信: 收发双方各有自己的状态
+CREATE OR REPLACE TABLE Message (
+  MessageID VARCHAR(36) NOT NULL PRIMARY KEY,
+  Content TEXT,
+  RefServiceID VARCHAR(36),
+  RefRequestID VARCHAR(36),
+  Sender VARCHAR(255),
+  Receiver VARCHAR(255),
+  ResourcePath VARCHAR(255),
+  IsRead TINYINT(1) NOT NULL DEFAULT 0,
+  SenderState INT NOT NULL DEFAULT 0,
+  ReceiverState INT NOT NULL DEFAULT 0,
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
+) DEFAULT CHARSET = utf8mb4;
+
+-- 会话: 每个用户与每个联系人一行, 记第一条和最新一条短信
+CREATE OR REPLACE TABLE ContactList (
+  ContactID VARCHAR(36) NOT NULL PRIMARY KEY,
+  UserID VARCHAR(36),
+  ContactUserID VARCHAR(36),
+  FirstMessage VARCHAR(255),
+  LatestMessage VARCHAR(255),
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
+) DEFAULT CHARSET = utf8mb4;
+
+-- 买家的服务请求
+CREATE OR REPLACE TABLE RequestInfo (
+  RequestID VARCHAR(36) NOT NULL PRIMARY KEY,
+  UserID VARCHAR(36),
+  Title VARCHAR(255),
+  Description TEXT,
+  Price DECIMAL(18,2) NOT NULL DEFAULT 0,
+  RequestFrom VARCHAR(255),
+  StatusID INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  IsDel INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
+) DEFAULT CHARSET = utf8mb4;
+
+-- 举报
+CREATE OR REPLACE TABLE InformList (
+  RefServiceID VARCHAR(36),
+  RefRequestID VARCHAR(36),
+  InformReason TEXT,
+  ListID VARCHAR(36) NOT NULL PRIMARY KEY,
+  FromUser VARCHAR(255),
+  ToUser VARCHAR(255),
+  RefMessageID VARCHAR(36),
+  IsDel INT NOT NULL DEFAULT 0,
+  State INT NOT NULL DEFAULT 0,
+  CreateDate DATETIME(3),
+  UpdateDate DATETIME(3),
+  BeginDate DATETIME(3),
+  EndDate DATETIME(3)
+) DEFAULT CHARSET = utf8mb4;
+
 INSERT INTO RoleInfo (RoleID, RoleName, IsDel, State, CreateDate, UpdateDate, BeginDate, EndDate)
 VALUES (newid(), 'visitor', 0, 1, NOW(), NOW(), NOW(), NOW());

@@ -374,8 +374,9 @@ namespace IBatisNet.DataMapper
         }
 
         /// <summary>
-        /// Within dynamic, and within an element that has a prepend of its own, the first child
-        /// element that renders drops its prepend.
+        /// A child element that renders no text is left out with its prepend. Within dynamic, and
+        /// within an element that has a prepend of its own, the first child element that renders
+        /// drops its prepend.
         /// </summary>
         private string RenderChildren(SqlContext context)
         {
@@ -391,7 +392,7 @@ namespace IBatisNet.DataMapper
                 }
                 SqlNode node = (SqlNode)child;
                 string rendered = node.Render(context);
-                if (rendered == null)
+                if (rendered == null || rendered.Trim().Length == 0)
                 {
                     continue;
                 }
