@@ -1,6 +1,7 @@
 #!/bin/bash
-# Starts the private MariaDB of PELNODEX on 127.0.0.1:3307 (the address in
-# 002_PELNODEXDAL/SqlMap.config), once, and loads the schema into the database "pelnodex".
+# Starts the private MariaDB of PELNODEX on 127.0.0.1:3307 (the address in Web/SqlMap.config),
+# once, and loads the schema into the database "pelnodex" when the schema changed since it was
+# last loaded, or always with --reset (the tests), which empties every table.
 # PELNODEX_DB_DIR chooses the data folder (default /tmp/pelnodex-mariadb).
 set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
@@ -25,5 +26,10 @@ CREATE DATABASE IF NOT EXISTS pelnodex CHARACTER SET utf8mb4;
 CREATE USER IF NOT EXISTS 'pelnodex'@'127.0.0.1' IDENTIFIED BY 'pelnodex';
 GRANT ALL ON pelnodex.* TO 'pelnodex'@'127.0.0.1';
 SQL
-"${client[@]}" pelnodex < "$root/002_PELNODEXDAL/Schema/pelnodex.sql"
+schema="$root/002_PELNODEXDAL/Schema/pelnodex.sql"
+sum="$(sha1sum "$schema" | cut -d' ' -f1)"
+if [ "${1:-}" = "--reset" ] || [ "$(cat "$dir/schema.sha1" 2>/dev/null)" != "$sum" ]; then
+  "${client[@]}" pelnodex < "$schema"
+  echo "$sum" >"$dir/schema.sha1"
+fi
 echo "MariaDB on 127.0.0.1:3307, database pelnodex"
