@@ -26,7 +26,11 @@ namespace PELNODEX.Tests
                     {
                         string bin = AppDomain.CurrentDomain.BaseDirectory;
                         string web = Path.GetFullPath(Path.Combine(bin, "../../../../Web"));
-                        string site = Path.Combine(Path.GetTempPath(), "pelnodex-test-site-" + Guid.NewGuid().ToString("N"));
+                        string site = Path.Combine(Path.GetTempPath(), "pelnodex-test-site");
+                        if (Directory.Exists(site))
+                        {
+                            Directory.Delete(site, true);
+                        }
                         CopyFolder(web, site);
                         CopyFolder(bin, Path.Combine(site, "bin"));
                         runner = (SiteRunner)ApplicationHost.CreateApplicationHost(typeof(SiteRunner), "/", site);
