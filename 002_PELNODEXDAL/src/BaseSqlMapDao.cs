@@ -30,7 +30,7 @@ namespace PELNODEX.DAL
                         if (mapper == null)
                         {
                             string path = ConfigurationManager.AppSettings["SqlMapConfig"] ?? "SqlMap.config";
-                            mapper = new DomSqlMapBuilder().Configure(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path));
+                            mapper = new SqlMapper(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path));
                         }
                 return mapper;
             }

@@ -19,10 +19,8 @@ namespace IBatisNet.DataMapper
         private readonly bool isProcedure;
         private readonly SqlNode body;
         private readonly string resultClass;
-        private readonly string resultMapId;
         private readonly string parameterMapId;
         private readonly TypeResolver types;
-        private ResultMap resultMap;
         private ParameterMap parameterMap;
 
         public MappedStatement(XmlElement element, TypeResolver types, Dictionary<string, XmlElement> fragments)
@@ -30,7 +28,6 @@ namespace IBatisNet.DataMapper
             Id = element.GetAttribute("id");
             isProcedure = element.LocalName == "procedure";
             resultClass = element.GetAttribute("resultClass");
-            resultMapId = element.GetAttribute("resultMap");
             parameterMapId = element.GetAttribute("parameterMap");
             this.types = types;
             body = new SqlNode(element, fragments);
@@ -43,12 +40,8 @@ namespace IBatisNet.DataMapper
             }
         }
 
-        public void Bind(Dictionary<string, ResultMap> resultMaps, Dictionary<string, ParameterMap> parameterMaps)
+        public void Bind(Dictionary<string, ParameterMap> parameterMaps)
         {
-            if (resultMapId.Length > 0 && resultMap == null && !resultMaps.TryGetValue(resultMapId, out resultMap))
-            {
-                throw new ConfigurationException("No resultMap " + resultMapId + " for " + Id);
-            }
             if (parameterMapId.Length > 0 && parameterMap == null && !parameterMaps.TryGetValue(parameterMapId, out parameterMap))
             {
                 throw new ConfigurationException("No parameterMap " + parameterMapId + " for " + Id);
@@ -106,20 +99,10 @@ namespace IBatisNet.DataMapper
         }
 
         /// <summary>
-        /// One row as the result class or result map (or the caller's type where the statement
-        /// names none).
+        /// One row as the result class (or the caller's type where the statement names none).
         /// </summary>
         public object MapRow(DbDataReader reader, Type defaultType)
         {
-            if (resultMap != null)
-            {
-                object mapped = Activator.CreateInstance(resultMap.Class);
-                foreach (KeyValuePair<string, string> column in resultMap.Columns)
-                {
-                    Probe.Set(mapped, column.Key, reader[column.Value]);
-                }
-                return mapped;
-            }
             Type type = types.Resolve(resultClass) ?? defaultType ?? typeof(object);
             if (type == typeof(object) || type.IsPrimitive || type == typeof(string) || type == typeof(decimal)
                 || type == typeof(DateTime) || type == typeof(Guid))
@@ -144,12 +127,11 @@ namespace IBatisNet.DataMapper
     }
 
     /// <summary>
-    /// selectKey of an insert: run before (type="pre", the default) or after (type="post") it,
-    /// its value set into the parameter's property and answered by Insert.
+    /// selectKey of an insert: run before it, its value set into the parameter's property and
+    /// answered by Insert.
     /// </summary>
     internal class SelectKey
     {
-        public readonly bool IsPost;
         private readonly string property;
         private readonly string resultClass;
         private readonly TypeResolver types;
@@ -157,7 +139,6 @@ namespace IBatisNet.DataMapper
 
         public SelectKey(XmlElement element, TypeResolver types, Dictionary<string, XmlElement> fragments)
         {
-            IsPost = element.GetAttribute("type") == "post";
             property = element.GetAttribute("property");
             resultClass = element.GetAttribute("resultClass");
             this.types = types;
@@ -235,9 +216,9 @@ namespace IBatisNet.DataMapper
 
     /// <summary>
     /// An element of a statement: its text, #Name# (#Name,type=int# converts the value) and
-    /// $Name$, include of a sql fragment, and the dynamic elements
-    /// dynamic, isNull, isNotNull, isEmpty, isNotEmpty, isEqual, isNotEqual, isParameterPresent,
-    /// isNotParameterPresent, isPropertyAvailable, isNotPropertyAvailable and iterate.
+    /// $Name$, include of a sql fragment, and the dynamic elements the maps use: dynamic, isNull,
+    /// isNotNull, isNotEmpty, isEqual, isParameterPresent, isPropertyAvailable,
+    /// isNotPropertyAvailable and iterate.
     /// </summary>
     internal class SqlNode
     {
@@ -304,22 +285,16 @@ namespace IBatisNet.DataMapper
                     return context.Find(property) == null ? RenderChildren(context) : null;
                 case "isNotNull":
                     return context.Find(property) != null ? RenderChildren(context) : null;
-                case "isEmpty":
-                    return IsEmpty(context.Find(property)) ? RenderChildren(context) : null;
                 case "isNotEmpty":
                     return !IsEmpty(context.Find(property)) ? RenderChildren(context) : null;
                 case "isParameterPresent":
                     return context.Parameter != null ? RenderChildren(context) : null;
-                case "isNotParameterPresent":
-                    return context.Parameter == null ? RenderChildren(context) : null;
                 case "isPropertyAvailable":
                     return Probe.Has(context.Parameter, property) ? RenderChildren(context) : null;
                 case "isNotPropertyAvailable":
                     return !Probe.Has(context.Parameter, property) ? RenderChildren(context) : null;
                 case "isEqual":
                     return IsEqual(context) ? RenderChildren(context) : null;
-                case "isNotEqual":
-                    return !IsEqual(context) ? RenderChildren(context) : null;
                 case "iterate":
                     return Iterate(context);
                 default:
@@ -337,8 +312,7 @@ namespace IBatisNet.DataMapper
         private bool IsEqual(SqlContext context)
         {
             object value = context.Find(Attribute("property"));
-            object other = attributes.ContainsKey("compareProperty") ? context.Get(Attribute("compareProperty")) : Attribute("compareValue");
-            return string.Equals(AsText(value), AsText(other), StringComparison.OrdinalIgnoreCase);
+            return string.Equals(AsText(value), Attribute("compareValue"), StringComparison.OrdinalIgnoreCase);
         }
 
         private static string AsText(object value)

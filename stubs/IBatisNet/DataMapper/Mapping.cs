@@ -11,20 +11,15 @@ using System.Xml;
 namespace IBatisNet.DataMapper
 {
     /// <summary>
-    /// Resolves the class names of the maps: typeAlias entries, the usual short names, type names.
+    /// Resolves the class names of the maps: typeAlias entries, int, string, decimal, Hashtable.
     /// </summary>
     internal class TypeResolver
     {
         private readonly Dictionary<string, string> aliases = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, Type> resolved = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase)
         {
-            { "int", typeof(int) }, { "int32", typeof(int) }, { "integer", typeof(int) },
-            { "long", typeof(long) }, { "int64", typeof(long) },
-            { "string", typeof(string) }, { "decimal", typeof(decimal) }, { "double", typeof(double) },
-            { "bool", typeof(bool) }, { "boolean", typeof(bool) }, { "datetime", typeof(DateTime) },
-            { "date", typeof(DateTime) }, { "guid", typeof(Guid) }, { "object", typeof(object) },
-            { "hashtable", typeof(Hashtable) }, { "map", typeof(Hashtable) },
-            { "arraylist", typeof(ArrayList) }, { "list", typeof(ArrayList) },
+            { "int", typeof(int) }, { "string", typeof(string) }, { "decimal", typeof(decimal) },
+            { "hashtable", typeof(Hashtable) },
         };
 
         public void AddAliases(XmlDocument document)
@@ -75,31 +70,6 @@ namespace IBatisNet.DataMapper
     }
 
     /// <summary>
-    /// resultMap: a class and the column of each property.
-    /// </summary>
-    internal class ResultMap
-    {
-        private readonly string className;
-        private readonly TypeResolver types;
-        public readonly List<KeyValuePair<string, string>> Columns = new List<KeyValuePair<string, string>>();
-
-        public ResultMap(XmlElement element, TypeResolver types)
-        {
-            className = element.GetAttribute("class");
-            this.types = types;
-            foreach (XmlElement result in element.GetElementsByTagName("result", "*"))
-            {
-                Columns.Add(new KeyValuePair<string, string>(result.GetAttribute("property"), result.GetAttribute("column")));
-            }
-        }
-
-        public Type Class
-        {
-            get { return types.Resolve(className); }
-        }
-    }
-
-    /// <summary>
     /// parameterMap: the parameters of a procedure, in order, with their direction.
     /// </summary>
     internal class ParameterMap
@@ -133,19 +103,12 @@ namespace IBatisNet.DataMapper
             }
         }
 
+        /// <summary>
+        /// The SQL Server names of the maps (Int, VarChar, Text) as ADO.NET types.
+        /// </summary>
         private static DbType DbTypeOf(string name)
         {
-            switch (name.ToLowerInvariant())
-            {
-                case "int": return System.Data.DbType.Int32;
-                case "bigint": return System.Data.DbType.Int64;
-                case "bit": return System.Data.DbType.Boolean;
-                case "datetime": return System.Data.DbType.DateTime;
-                case "decimal": case "money": return System.Data.DbType.Decimal;
-                case "varchar": case "nvarchar": case "char": case "nchar": case "text": case "ntext":
-                    return System.Data.DbType.String;
-                default: return (DbType)Enum.Parse(typeof(DbType), name, true);
-            }
+            return name.ToLowerInvariant() == "int" ? System.Data.DbType.Int32 : System.Data.DbType.String;
         }
     }
 

@@ -28,7 +28,6 @@ namespace IBatisNet.DataMapper
         private readonly DataSource dataSource;
         private readonly TypeResolver types = new TypeResolver();
         private readonly Dictionary<string, MappedStatement> statements = new Dictionary<string, MappedStatement>();
-        private readonly Dictionary<string, ResultMap> resultMaps = new Dictionary<string, ResultMap>();
         private readonly Dictionary<string, ParameterMap> parameterMaps = new Dictionary<string, ParameterMap>();
         private readonly Dictionary<string, XmlElement> fragments = new Dictionary<string, XmlElement>();
         private readonly ThreadLocal<Session> session = new ThreadLocal<Session>();
@@ -51,11 +50,6 @@ namespace IBatisNet.DataMapper
             {
                 LoadMap(ReadMap(element, directory));
             }
-        }
-
-        public DataSource DataSource
-        {
-            get { return dataSource; }
         }
 
         /// <summary>
@@ -89,10 +83,6 @@ namespace IBatisNet.DataMapper
         private void LoadMap(XmlDocument map)
         {
             types.AddAliases(map);
-            foreach (XmlElement element in map.GetElementsByTagName("resultMap", "*"))
-            {
-                resultMaps[element.GetAttribute("id")] = new ResultMap(element, types);
-            }
             foreach (XmlElement element in map.GetElementsByTagName("parameterMap", "*"))
             {
                 parameterMaps[element.GetAttribute("id")] = new ParameterMap(element);
@@ -128,7 +118,7 @@ namespace IBatisNet.DataMapper
             {
                 throw new ConfigurationException("No statement named " + statementName);
             }
-            statement.Bind(resultMaps, parameterMaps);
+            statement.Bind(parameterMaps);
             return statement;
         }
 
@@ -216,15 +206,11 @@ namespace IBatisNet.DataMapper
             return Run(delegate(DbConnection connection, DbTransaction transaction)
             {
                 object key = null;
-                if (statement.SelectKey != null && !statement.SelectKey.IsPost)
+                if (statement.SelectKey != null)
                 {
                     key = statement.SelectKey.Run(connection, transaction, parameterObject);
                 }
                 Execute(statement, connection, transaction, parameterObject);
-                if (statement.SelectKey != null && statement.SelectKey.IsPost)
-                {
-                    key = statement.SelectKey.Run(connection, transaction, parameterObject);
-                }
                 return key;
             });
         }
