@@ -42,7 +42,7 @@ namespace PELNODEX.Tests
                 Assert.Equal("sellerb" + tag, page[0].SenderName);
                 Assert.Equal("seller" + tag, page[0].ReceiverName);
                 Assert.Equal("asked" + tag, page[0].RefService.Title);
-                Assert.Equal(1, bll.GetUnReadMessage(seller).Count);
+                Assert.Single(bll.GetUnReadMessage(seller));
 
                 bll.DeleteSendList(bll.GetMessageBySenderAndReceiver(buyer, seller, buyer));
                 Assert.Empty(bll.GetMessageBySenderAndReceiver(buyer, seller, buyer));
