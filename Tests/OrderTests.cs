@@ -142,6 +142,24 @@ namespace PELNODEX.Tests
             });
         }
 
+        private static string offerOfFailedOrder;
+
+        [Fact]
+        public void AnOrderThatFailedInOneRequestLeavesNoTransactionToTheNext()
+        {
+            HostedSite.Run(() =>
+            {
+                string buyer;
+                ArrayList extras;
+                offerOfFailedOrder = NewOffer(TestMail.NewTag(), out buyer, out extras).ServiceID;
+                Assert.ThrowsAny<Exception>(() => OrderInfoBLL.Instance.OrderService(offerOfFailedOrder, new string('b', 300), null));
+            });
+            HostedSite.Run(() =>
+            {
+                Assert.Equal(10m, Order(offerOfFailedOrder, "b" + TestMail.NewTag(), null).Total);
+            });
+        }
+
         [Fact]
         public void TheDeliveryDateAddsTheWorkQueuedBeforeTheOrder()
         {

@@ -3,7 +3,7 @@ using IBatisNet.DataAccess;
 namespace PELNODEX.DAL
 {
     /// <summary>
-    /// DaoManager的配置: 事务作用于DAO共用的SqlMapper的当前线程会话
+    /// DaoManager的配置: 事务作用于DAO共用的SqlMapper的当前请求(或线程)会话
     /// </summary>
     public class ServiceConfig
     {

@@ -1,5 +1,5 @@
 // Stand-in for iBATIS.NET (not served by any registry): a DAO manager whose transactions are the
-// session of the current thread on the one mapper that the DAOs use.
+// session of the current request (else thread) on the one mapper that the DAOs use.
 using IBatisNet.DataMapper;
 
 namespace IBatisNet.DataAccess

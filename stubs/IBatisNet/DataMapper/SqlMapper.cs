@@ -9,6 +9,7 @@ using System.Data.Common;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using System.Web;
 using System.Xml;
 using IBatisNet.Common;
 
@@ -17,12 +18,14 @@ namespace IBatisNet.DataMapper
     public class SqlMapper : ISqlMapper
     {
         /// <summary>
-        /// The connection and transaction that BeginTransaction opened on this thread.
+        /// The connection and transaction that BeginTransaction opened on this thread, for the
+        /// request that was current then (null outside a request).
         /// </summary>
         private class Session
         {
             public DbConnection Connection;
             public DbTransaction Transaction;
+            public HttpContext Request;
         }
 
         private readonly DataSource dataSource;
@@ -123,11 +126,29 @@ namespace IBatisNet.DataMapper
         }
 
         /// <summary>
-        /// Runs the work on this thread's transaction, or on a connection of its own.
+        /// The session of the current request, else of this thread. A session that an earlier
+        /// request on this thread left open is rolled back here, so it never reaches a later one.
+        /// </summary>
+        private Session Current
+        {
+            get
+            {
+                Session current = session.Value;
+                if (current != null && current.Request != HttpContext.Current)
+                {
+                    End(current, false);
+                    current = null;
+                }
+                return current;
+            }
+        }
+
+        /// <summary>
+        /// Runs the work on the current session's transaction, or on a connection of its own.
         /// </summary>
         private T Run<T>(Func<DbConnection, DbTransaction, T> work)
         {
-            Session current = session.Value;
+            Session current = Current;
             if (current != null)
             {
                 return work(current.Connection, current.Transaction);
@@ -241,14 +262,14 @@ namespace IBatisNet.DataMapper
 
         public void BeginTransaction()
         {
-            if (session.Value != null)
+            if (Current != null)
             {
                 throw new InvalidOperationException("SqlMap could not invoke BeginTransaction(). A transaction is already started.");
             }
             DbConnection connection = dataSource.OpenConnection();
             try
             {
-                session.Value = new Session { Connection = connection, Transaction = connection.BeginTransaction() };
+                session.Value = new Session { Connection = connection, Transaction = connection.BeginTransaction(), Request = HttpContext.Current };
             }
             catch
             {
@@ -259,17 +280,16 @@ namespace IBatisNet.DataMapper
 
         public void CommitTransaction()
         {
-            End(true);
+            End(Current, true);
         }
 
         public void RollBackTransaction()
         {
-            End(false);
+            End(Current, false);
         }
 
-        private void End(bool commit)
+        private void End(Session current, bool commit)
         {
-            Session current = session.Value;
             if (current == null)
             {
                 throw new InvalidOperationException("SqlMap could not end the transaction. No transaction was started.");
