@@ -33,14 +33,14 @@ namespace PELNODEX.Tests
         }
 
         /// <summary>
-        /// A 3 second 640x480 test picture video under /UploadFile/Temp/.
+        /// A 640x480 test picture video of the given seconds under /UploadFile/Temp/.
         /// </summary>
-        private static string UploadVideo(string name)
+        private static string UploadVideo(string name, int seconds)
         {
             string path = "/UploadFile/Temp/" + name + ".mp4";
             string file = HttpContext.Current.Server.MapPath(path);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            Ffmpeg("ffmpeg", "-v error -f lavfi -i testsrc=duration=3:size=640x480:rate=10 -y \"" + file + "\"");
+            Ffmpeg("ffmpeg", "-v error -f lavfi -i testsrc=duration=" + seconds + ":size=640x480:rate=10 -y \"" + file + "\"");
             return path;
         }
 
@@ -69,7 +69,7 @@ namespace PELNODEX.Tests
             {
                 string tag = TestMail.NewTag();
                 string serviceId = AddService(NewSeller(tag), NewCategory(tag), "video" + tag).ServiceID;
-                ServiceAttachmentBLL.Instance.AddVideo(serviceId, UploadVideo("video" + tag));
+                ServiceAttachmentBLL.Instance.AddVideo(serviceId, UploadVideo("video" + tag, 3));
 
                 ServiceAttachment video = ServiceAttachmentBLL.Instance.GetVideo(serviceId);
                 Assert.EndsWith(".flv", video.VideoPath);
@@ -79,7 +79,13 @@ namespace PELNODEX.Tests
                 Assert.Equal("00:00:03", video.VideoLength);
                 Assert.True(ServiceInfoBLL.Instance.GetDetail(serviceId).HasVideo);
 
-                Assert.Equal(1, ServiceAttachmentBLL.Instance.Delete(video));
+                ServiceAttachmentBLL.Instance.AddVideo(serviceId, UploadVideo("again" + tag, 4));
+                ServiceAttachment replaced = ServiceAttachmentBLL.Instance.GetVideo(serviceId);
+                Assert.Equal(video.AttachmentID, replaced.AttachmentID);
+                Assert.NotEqual(video.VideoPath, replaced.VideoPath);
+                Assert.Equal("00:00:04", replaced.VideoLength);
+
+                Assert.Equal(1, ServiceAttachmentBLL.Instance.Delete(replaced));
                 Assert.False(ServiceInfoBLL.Instance.GetDetail(serviceId).HasVideo);
                 Assert.Null(ServiceAttachmentBLL.Instance.GetVideo(serviceId));
             });
@@ -130,7 +136,7 @@ namespace PELNODEX.Tests
                 }
                 WorksShareBLL shares = WorksShareBLL.Instance;
                 shares.AddWorkShare(userId, serviceId, "image " + tag, AttachFormat.图片, upload);
-                shares.AddWorkShare(userId, serviceId, "video " + tag, AttachFormat.视频, UploadVideo("share" + tag));
+                shares.AddWorkShare(userId, serviceId, "video " + tag, AttachFormat.视频, UploadVideo("share" + tag, 3));
 
                 int count = 0;
                 IList<WorksShare> page = shares.GetPagedShare(10, 1, ref count);

@@ -67,6 +67,8 @@ namespace PELNODEX.Tests
                 Assert.Equal(userId, UserInfoBLL.Instance.Login("user" + tag, "secret" + tag).UserID);
                 Assert.Equal(userId, UserInfoBLL.Instance.Login(tag + "@example.com", "secret" + tag).UserID);
                 Assert.Null(UserInfoBLL.Instance.Login("user" + tag, "wrong"));
+                Assert.Null(UserInfoBLL.Instance.Login("user" + tag, null));
+                Assert.Null(UserInfoBLL.Instance.Login(null, "secret" + tag));
 
                 string ip = "10.1." + tag.Substring(0, 6);
                 Assert.Equal(0, UserInfoBLL.Instance.FaildLoginLog(ip, false));
@@ -74,6 +76,8 @@ namespace PELNODEX.Tests
                 Assert.Equal(2, UserInfoBLL.Instance.FaildLoginLog(ip, true));
                 Assert.Equal(2, UserInfoBLL.Instance.FaildLoginLog(ip, false));
                 Assert.Equal(2, FailedLoginsBLL.Instance.GetDetail(ip).ErrorCount);
+                string ipv6 = "2a02:8108:a639:b328:c747:d254:" + tag.Substring(0, 4) + ":" + tag.Substring(4, 4);
+                Assert.Equal(1, UserInfoBLL.Instance.FaildLoginLog(ipv6, true));
             });
         }
 

@@ -145,6 +145,7 @@ namespace PELNODEX.BLL
                     {
                         serviceAttachment.ImagePath = att.ImagePath;
                         serviceAttachment.VideoPath = att.VideoPath;
+                        serviceAttachment.VideoLength = att.VideoLength;
                         // Resets state and the delete flag so that a video row that was disabled
                         // or deleted becomes visible again when it is reused.
                         serviceAttachment.State = 1;
