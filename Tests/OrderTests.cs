@@ -109,6 +109,8 @@ namespace PELNODEX.Tests
                 Assert.Equal(new[] { 10, 11, 12, 15 }, log.Select(l => l.StatusId));
                 Assert.All(log, l => Assert.InRange(l.CreateTime, before.AddSeconds(-5), DateTime.Now));
                 Assert.Equal(order.OrderID, OrderStatusLogBLL.GetInstance().GetOrderStatusLogByOrderId(order.OrderID).OrderId);
+                Assert.Equal(1, OrderInfoBLL.Instance.Update(order));
+                Assert.Equal(1, ServiceInfoBLL.Instance.GetDetail(service.ServiceID).SalesCount);
 
                 OrderLog message = new OrderLog();
                 message.OrderID = order.OrderID;
@@ -128,7 +130,9 @@ namespace PELNODEX.Tests
                 string buyer;
                 ArrayList extras;
                 ServiceInfo service = NewOffer(tag, out buyer, out extras);
+                extras.Insert(0, "none" + tag);
                 OrderInfo order = Order(service.ServiceID, buyer, extras);
+                Assert.Equal(60m, order.Total);
                 OrderItem main = OrderItemBLL.Instance.GetOrderItemByOrderID(order.OrderID);
                 Assert.Equal(10m, main.Price);
                 Assert.Equal("", main.ExtraID);
@@ -153,6 +157,7 @@ namespace PELNODEX.Tests
                 ArrayList extras;
                 offerOfFailedOrder = NewOffer(TestMail.NewTag(), out buyer, out extras).ServiceID;
                 Assert.ThrowsAny<Exception>(() => OrderInfoBLL.Instance.OrderService(offerOfFailedOrder, new string('b', 300), null));
+                Assert.Equal(10m, Order(offerOfFailedOrder, "b" + TestMail.NewTag(), null).Total);
             });
             HostedSite.Run(() =>
             {

@@ -37,6 +37,7 @@ namespace PELNODEX.Tests
             Assert.Equal("无", menus.GetParentMenu(topId));
             Assert.Contains(menus.GetList(), m => m.MenuID == childId);
             Assert.Single(menus.GetListByParameters(1, null, null));
+            Assert.Equal(2, menus.GetListByParameters(null, topId, null).Count);
 
             Menu child = menus.GetDetail(childId);
             child.PageUrl = "/Manage/changed.aspx";

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
@@ -96,6 +97,10 @@ namespace PELNODEX.Tests
                 Assert.True(SiteFileExists("/UploadFile/third" + tag + "_thumb.jpg"));
                 Assert.Equal(new[] { "kept", "new" + tag.Substring(0, 6) }, service.KeyWords.OrderBy(k => k).ToArray());
                 Assert.Equal(new[] { "kept", "new" + tag.Substring(0, 6) }, ServiceInfoBLL.Instance.GetTagList(serviceId).Split(',').OrderBy(k => k));
+                Assert.ThrowsAny<Exception>(() => ServiceInfoBLL.Instance.Update(ServiceInfoBLL.Instance.GetDetail(serviceId),
+                    new[] { new string('k', 300) }, new List<string> { "/UploadFile/first" + tag + ".jpg" }));
+                Assert.Equal(2, ServiceInfoBLL.Instance.GetDetail(serviceId).AttachList.Count);
+                Assert.True(SiteFileExists("/UploadFile/third" + tag + ".jpg"));
 
                 service.Price = 5;
                 ServiceInfoBLL.Instance.UpdateServiceInfo(service);

@@ -38,6 +38,10 @@ namespace PELNODEX.Tests
                 UserInfo sameName = NewUser(TestMail.NewTag());
                 sameName.UserName = "user" + tag;
                 Assert.Equal("202", UserInfoBLL.Instance.FirstStepOfRegister(sameName, out other));
+                UserInfo unmailable = NewUser(TestMail.NewTag());
+                unmailable.Email = "no address";
+                Assert.Equal("110", UserInfoBLL.Instance.FirstStepOfRegister(unmailable, out other));
+                Assert.Null(UserInfoBLL.Instance.GetDetailByName(unmailable.UserName));
 
                 string mail = Assert.Single(TestMail.MailsTo(tag + "@example.com"));
                 Match link = Regex.Match(mail, @"http://127.0.0.1/Pages/UserActive\.aspx\?userid=([^&]+)&key=(\w+)");
@@ -64,8 +68,12 @@ namespace PELNODEX.Tests
             {
                 string tag = TestMail.NewTag();
                 string userId = Register(tag);
+                UserInfo user = UserInfoBLL.Instance.GetDetail(userId);
+                user.Address = "A&B";
+                UserInfoBLL.Instance.Update(user);
                 Assert.Equal(userId, UserInfoBLL.Instance.Login("user" + tag, "secret" + tag).UserID);
                 Assert.Equal(userId, UserInfoBLL.Instance.Login(tag + "@example.com", "secret" + tag).UserID);
+                Assert.Equal("A&amp;B", UserInfoBLL.Instance.GetDetail(userId).Address);
                 Assert.Null(UserInfoBLL.Instance.Login("user" + tag, "wrong"));
                 Assert.Null(UserInfoBLL.Instance.Login("user" + tag, null));
                 Assert.Null(UserInfoBLL.Instance.Login(null, "secret" + tag));

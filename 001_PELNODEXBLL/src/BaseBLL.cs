@@ -23,7 +23,7 @@ namespace PELNODEX.BLL
         {
             if (imgPath != "" && imgPath.IndexOf('.') != -1)
             {
-                imgPath = imgPath.Replace(imgPath.Substring(imgPath.LastIndexOf('.'), imgPath.Length - imgPath.LastIndexOf('.')), "_thumb.jpg");
+                imgPath = imgPath.Substring(0, imgPath.LastIndexOf('.')) + "_thumb.jpg";
             }
             return imgPath;
         }
@@ -37,7 +37,7 @@ namespace PELNODEX.BLL
         {
             if (imgPath != "" && imgPath.IndexOf('.') != -1)
             {
-                imgPath = imgPath.Replace(imgPath.Substring(imgPath.LastIndexOf('.'), imgPath.Length - imgPath.LastIndexOf('.')), "_preview.jpg");
+                imgPath = imgPath.Substring(0, imgPath.LastIndexOf('.')) + "_preview.jpg";
             }
             return imgPath;
         }

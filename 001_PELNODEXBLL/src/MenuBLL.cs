@@ -120,6 +120,7 @@ namespace PELNODEX.BLL
             {
                 Hashtable ht = new Hashtable();
                 ht.Add("TopCounts", TopCounts);
+                ht.Add("parentID", id);
                 IList<Menu> menulist = this.dao.GetListByParameters(ht);
                 return menulist;
             }
@@ -275,14 +276,18 @@ namespace PELNODEX.BLL
         {
             try
             {
-                // Returns "无" both when the menu does not exist and when it is top level.
+                // Returns "无" when the menu or its parent does not exist and when it is top level.
                 Menu menu = dao.GetDetail(menuid);
                 if (menu != null)
                 {
                     // A ParentID of "0" marks a top-level menu, which has no parent to look up.
                     if (menu.ParentID != "0")
                     {
-                        return this.dao.GetDetail(menu.ParentID).MenuName;
+                        menu = this.dao.GetDetail(menu.ParentID);
+                        if (menu != null)
+                        {
+                            return menu.MenuName;
+                        }
                     }
                 }
                 return "无";

@@ -218,13 +218,13 @@ namespace PELNODEX.BLL
                             exorderitem.State = (int)mellerexState.ok;
                             exorderitem.UpdateDate = System.DateTime.Now;
                             ExtraService extra = ExtraServiceBLL.Instance.GetDetail(ex);
-                            // An unknown extra ID stops the loop: it and every later extra are
-                            // left out of the order and the total, with no error.
+                            // An unknown extra ID is left out of the order and the total, with no
+                            // error; the extras after it are still bought.
                             if (extra != null)
                             {
                                 exorderitem.Price = extra.Price;
                             }
-                            else { break; }
+                            else { continue; }
                             OrderItemBLL.Instance.Add(exorderitem);
                             payment += extra.Price;
                         }
@@ -250,6 +250,8 @@ namespace PELNODEX.BLL
             }
             catch
             {
+                if (SqlMap.IsSessionStarted)
+                    SqlMap.RollBackTransaction();
                 throw;
             }
         }
@@ -718,9 +720,9 @@ namespace PELNODEX.BLL
                 // Days from the query plus the order's own Duration; e.g. 3 from the query and a
                 // Duration of 5 gives 8.
                 int days = dao.GetEndTimeByParameters(parameters);
-                // The order is looked up by code with no null check, so an unknown order code
-                // throws here.
                 OrderInfo model = Instance.GetOrderInfoByOrderCode(orderCode);
+                if (model == null)
+                    throw new Exception("订单不存在！");
                 days += model.Duration;
                 return days;
             }

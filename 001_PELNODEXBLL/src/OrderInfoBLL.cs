@@ -172,9 +172,12 @@ namespace PELNODEX.BLL
                 orderStatusLog.LogContent = OrderStatusLogBLL.GetInstance().GetNewLogContent(orderStatusLog.LogContent, orderinfo.StatusID);
                 OrderStatusLogBLL.GetInstance().Update(orderStatusLog);
 
-                // Reaching CommentUnfinished or Complete adds the order item's quantity to the
-                // service's sales count, e.g. quantity 1 on a service with 10 sales gives 11.
-                if (orderinfo.StatusID == Convert.ToInt32(OrderState.CommentUnfinished) || orderinfo.StatusID == Convert.ToInt32(OrderState.Complete))
+                // Reaching CommentUnfinished or Complete from another status adds the order item's
+                // quantity to the service's sales count, e.g. quantity 1 on a service with 10 sales
+                // gives 11; moving between the two, or staying in one, counts nothing more.
+                int storedStatusID = dao.GetDetail(orderinfo.OrderID).StatusID;
+                if ((orderinfo.StatusID == Convert.ToInt32(OrderState.CommentUnfinished) || orderinfo.StatusID == Convert.ToInt32(OrderState.Complete))
+                    && storedStatusID != Convert.ToInt32(OrderState.CommentUnfinished) && storedStatusID != Convert.ToInt32(OrderState.Complete))
                 {
                     OrderItem orderItem = OrderItemBLL.Instance.GetOrderItemByOrderID(orderinfo.OrderID);
                     ServiceInfo service = ServiceInfoBLL.Instance.GetDetail(orderItem.ServiceID);

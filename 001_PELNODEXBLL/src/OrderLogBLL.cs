@@ -116,7 +116,7 @@ namespace PELNODEX.BLL
                 orderlog.Title = "";
 
                 orderlog.State = Convert.ToInt32(Common.Enum.mellerexState.Active);
-                orderlog.State = Convert.ToInt32(Common.Enum.mellerexDel.Del);
+                orderlog.IsDel = Convert.ToInt32(Common.Enum.mellerexDel.NoDel);
 
                 return dao.Add(orderlog);
             }

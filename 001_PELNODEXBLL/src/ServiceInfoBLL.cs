@@ -239,7 +239,8 @@ namespace PELNODEX.BLL
             try
             {
                 Hashtable table = new Hashtable();
-                table.Add("Title", title);
+                // Titles are stored HTML-encoded.
+                table.Add("Title", title.HTMLEnCode());
                 PELNODEX.Model.ServiceInfo serviceInfo = dao.GetDetail(table);
                 return serviceInfo;
             }
@@ -553,8 +554,6 @@ namespace PELNODEX.BLL
                     imglist[i] = ImageProcess(imglist[i]);
                 }
 
-                // save removed attachmentlist
-                ServiceAttachmentBLL.Instance.RemoveAttachment(attachmentList);
                 daoManager.BeginTransaction();
                 
                 dao.Update(serviceinfo);
@@ -625,6 +624,8 @@ namespace PELNODEX.BLL
                     }
                 }
 
+                // save removed attachmentlist, last, so a failed step above keeps the attachments
+                ServiceAttachmentBLL.Instance.RemoveAttachment(attachmentList);
                 daoManager.CommitTransaction();
             }
             catch

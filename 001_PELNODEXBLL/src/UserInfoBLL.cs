@@ -150,9 +150,10 @@ namespace PELNODEX.BLL
         {
             try
             {
-                userinfo.Description = ExtentionMethods.HTMLEnCode(userinfo.Description);
-                userinfo.RealName = ExtentionMethods.HTMLEnCode(userinfo.RealName);
-                userinfo.Address = ExtentionMethods.HTMLEnCode(userinfo.Address);
+                // Decoded first, so fields read back already encoded are not encoded again.
+                userinfo.Description = ExtentionMethods.HTMLEnCode(HttpUtility.HtmlDecode(userinfo.Description));
+                userinfo.RealName = ExtentionMethods.HTMLEnCode(HttpUtility.HtmlDecode(userinfo.RealName));
+                userinfo.Address = ExtentionMethods.HTMLEnCode(HttpUtility.HtmlDecode(userinfo.Address));
                 return dao.Update(userinfo);
             }
             catch
@@ -262,14 +263,19 @@ namespace PELNODEX.BLL
                 //用户名不能重复
                 if (GetDetailByName(user.UserName) != null)
                     return "202";
+                // The user and the activation code are kept only if the mail goes out.
+                SqlMap.BeginTransaction();
                 //写入数据库
                 dao.Add(user);
                 //发送激活邮件
                 SendActiveEmail(user);
+                SqlMap.CommitTransaction();
                 return "100";//激活邮件发送成功
             }
             catch
             {
+                if (SqlMap.IsSessionStarted)
+                    SqlMap.RollBackTransaction();
                 userID = string.Empty;
                 return "110"; //未知错误
             }
@@ -349,7 +355,10 @@ namespace PELNODEX.BLL
                 {
                     codeModel.Status = (int)ActivationCodeStatus.空闲;
                     ActivationCodeBLL.Instance.Delete(codeModel);
-                    UserInfo user = GetDetail(userid);
+                    // Read through the DAO, so GetDetail's default photo is not saved.
+                    UserInfo user = new UserInfo();
+                    user.UserID = userid;
+                    user = dao.GetDetail(user);
                     user.State = (int)UserState.正常;
                     return Update(user) > 0;
                 }

@@ -28,6 +28,8 @@ namespace IBatisNet.DataMapper
 
         int Delete(string statementName, object parameterObject);
 
+        bool IsSessionStarted { get; }
+
         void BeginTransaction();
 
         void CommitTransaction();

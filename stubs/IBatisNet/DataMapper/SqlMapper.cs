@@ -260,6 +260,11 @@ namespace IBatisNet.DataMapper
             }
         }
 
+        public bool IsSessionStarted
+        {
+            get { return Current != null; }
+        }
+
         public void BeginTransaction()
         {
             if (Current != null)
