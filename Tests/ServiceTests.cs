@@ -73,6 +73,8 @@ namespace PELNODEX.Tests
                 Assert.True(ServiceInfoBLL.Instance.TitleExists("title" + tag, ""));
                 Assert.False(ServiceInfoBLL.Instance.TitleExists("title" + tag, serviceId));
                 Assert.False(ServiceInfoBLL.Instance.TitleExists("other" + tag, ""));
+                KeywordBLL.Instance.Delete(KeywordBLL.Instance.GetDetailByContent(key).KeyID);
+                Assert.Empty(ServiceInfoBLL.Instance.GetDetail(serviceId).KeyWords);
             });
         }
 

@@ -37,7 +37,8 @@ namespace PELNODEX.DAL.Handler
 
 		/// <summary>
 		/// Loads the owner, category, up to 4 attachments, up to 10 keywords and extras for one
-		/// service; returns null for null input.
+		/// service; returns null for null input, and deletes the service and returns null when its
+		/// owner or category is missing.
 		/// </summary>
 		public ServiceInfo GetFullService(Object sender)
 		{
@@ -60,6 +61,7 @@ namespace PELNODEX.DAL.Handler
 					{
 						//找不到用户时删除该服务
 						ServiceInfoSqlMapDao.Instance.Delete(service);
+						return null;
 					}
 
 					ServiceCategory servicecategory = new ServiceCategory();
@@ -72,9 +74,9 @@ namespace PELNODEX.DAL.Handler
 					}
 					else
 					{
-						// A missing category also deletes the service, yet the method carries on
-						// building it.
+						// A missing category also deletes the service.
 						ServiceInfoSqlMapDao.Instance.Delete(service);
+						return null;
 					}
 
 					Hashtable htat = new Hashtable();
@@ -97,8 +99,10 @@ namespace PELNODEX.DAL.Handler
 					{
 						// One Keyword object is reused, and each keyword ID costs one query.
 						key.KeyID = rela.KeyID;
-						// Throws, wrapped below, if a related keyword no longer exists.
-						keywords.Add(KeywordSqlMapDao.Instance.GetDetail(key).Content);
+						// A related keyword that no longer exists is left out.
+						Keyword found = KeywordSqlMapDao.Instance.GetDetail(key);
+						if (found != null)
+							keywords.Add(found.Content);
 					}
 					service.KeyWords = keywords;
 					htat.Clear();
