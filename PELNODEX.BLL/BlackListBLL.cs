@@ -6,6 +6,7 @@ using PELNODEX.DAL;
 using PELNODEX.DAL.Dao;
 using PELNODEX.DAL.Interface;
 using PELNODEX.Model;
+using PELNODEX.Common.Enum;
 
 namespace PELNODEX.BLL
 {
@@ -156,9 +157,9 @@ namespace PELNODEX.BLL
                 // Add always overwrites these fields. The record starts with State 1, not deleted,
                 // and every date at the insert time. Unlike FavoriteBLL.Add, no transaction is
                 // used.
-                blacklist.State = 1;
+                blacklist.State = (int)mellerexState.Active;
 
-                blacklist.IsDel = 0;
+                blacklist.IsDel = (int)mellerexDel.NoDel;
 
                 blacklist.CreateDate = DateTime.Now;
 

@@ -8,6 +8,7 @@ using PELNODEX.DAL.Interface;
 using System.Web;
 using System.Web.UI;
 using System.Collections;
+using PELNODEX.Common.Enum;
 namespace PELNODEX.BLL
 {
     /// <summary>
@@ -188,11 +189,10 @@ namespace PELNODEX.BLL
                 bulletin.ShowAlert = showalert;
                 // RedirectID is kept as given. GetRedirectPath later reads it either as a full
                 // page path or as an id, depending on StatusID.
-                string temp = RedirectID;
-                bulletin.RedirectID = temp;
+                bulletin.RedirectID = RedirectID;
                 bulletin.StatusID = status;
                 bulletin.IsRead = false;
-                bulletin.IsDel = 0;
+                bulletin.IsDel = (int)mellerexDel.NoDel;
                 bulletin.CreateDate = DateTime.Now;
                 bulletin.UpdateDate = DateTime.Now;
                 bulletin.BeginDate = DateTime.Now;
@@ -214,7 +214,7 @@ namespace PELNODEX.BLL
             try
             {
                 Hashtable ht = new Hashtable();
-                ht.Add("isDel", 0);
+                ht.Add("isDel", (int)mellerexDel.NoDel);
                 ht.Add("isRead", false);
                 ht.Add("userID", userid);
                 return dao.GetListByParams(ht);
@@ -233,7 +233,7 @@ namespace PELNODEX.BLL
             try
             {
                 Hashtable ht = new Hashtable();
-                ht.Add("isDel", 0);
+                ht.Add("isDel", (int)mellerexDel.NoDel);
                 ht.Add("isRead", false);
                 ht.Add("userID", userid);
                 ht.Add("showAlert", true);
@@ -258,7 +258,7 @@ namespace PELNODEX.BLL
                 string safeUserId = userid == null ? null : userid.Replace("'", "''");
                 // UserID='' also takes in notices with an empty user id, so they appear in every
                 // member's list.
-                pager.Where = string.Format("(UserID='{0}' or UserID='') and IsDel={1}", safeUserId, 0);
+                pager.Where = string.Format("(UserID='{0}' or UserID='') and IsDel={1}", safeUserId, (int)mellerexDel.NoDel);
                 // BulletinID is a tie-breaker, so notices with the same CreateDate keep a stable
                 // order from page to page.
                 pager.Order = "CreateDate desc,BulletinID asc";
@@ -313,7 +313,7 @@ namespace PELNODEX.BLL
                 ht.Add("redirectID", string.Format("%{0}%", orderID));
                 ht.Add("statusID", (int)status);
                 ht.Add("isRead", false);
-                ht.Add("isDel", 0);
+                ht.Add("isDel", (int)mellerexDel.NoDel);
                 IList<Bulletin> lst = dao.GetListByParams(ht);
                 // Each notice is updated on its own call with no transaction, so a failure part
                 // way leaves the earlier ones already marked read.

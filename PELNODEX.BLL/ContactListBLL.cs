@@ -144,8 +144,8 @@ namespace PELNODEX.BLL
                 {
                     cl.LatestMessage = contact.LatestMessage;
                     cl.UpdateDate = contact.UpdateDate;
-                    cl.State = 1;
-                    cl.IsDel = 0;
+                    cl.State = (int)Common.Enum.mellerexState.Active;
+                    cl.IsDel = (int)Common.Enum.mellerexDel.NoDel;
 
                     this.Update(cl);
                     return;
@@ -156,8 +156,8 @@ namespace PELNODEX.BLL
                 // supplied.
                 contact.ContactID = Guid.NewGuid().ToString();
                 contact.FirstMessage = contact.LatestMessage;
-                contact.State = 1;
-                contact.IsDel = 0;
+                contact.State = (int)Common.Enum.mellerexState.Active;
+                contact.IsDel = (int)Common.Enum.mellerexDel.NoDel;
                 contact.CreateDate = DateTime.Now;
                 contact.BeginDate = DateTime.Now;
                 contact.EndDate = DateTime.Now;

@@ -7,6 +7,7 @@ using PELNODEX.DAL.Interface;
 using PELNODEX.Common;
 using System.Collections;
 using PELNODEX.DAL.Dao;
+using PELNODEX.Common.Enum;
 
 namespace PELNODEX.BLL
 {
@@ -198,8 +199,8 @@ namespace PELNODEX.BLL
                 if (!isExists(service))
                 {
                     service.ExtraID = Guid.NewGuid().ToString();
-                    service.State = 1;
-                    service.IsDel = 0;
+                    service.State = (int)mellerexState.Active;
+                    service.IsDel = (int)mellerexDel.NoDel;
                     service.CreateDate = DateTime.Now;
                     service.UpdateDate = DateTime.Now;
                     service.BeginDate = DateTime.Now;
@@ -246,8 +247,8 @@ namespace PELNODEX.BLL
                 // The keys are lower-case here, while other queries in this project use Pascal
                 // case, so the mapped statement must expect these exact names.
                 ht.Add("serviceID",serviceid);
-                ht.Add("state",1);
-                ht.Add("isDel",0);
+                ht.Add("state",(int)mellerexState.Active);
+                ht.Add("isDel",(int)mellerexDel.NoDel);
                 return dao.GetListByParameters(ht);
             }
             catch (Exception)
@@ -270,8 +271,8 @@ namespace PELNODEX.BLL
                 m1 = new PELNODEX.Model.ExtraService();
 
                 m1.ExtraID = extraID;
-                m1.State = 1;
-                m1.IsDel = 0;
+                m1.State = (int)mellerexState.Active;
+                m1.IsDel = (int)mellerexDel.NoDel;
                 m1.CreateDate = DateTime.Now;
                 m1.UpdateDate = DateTime.Now;
                 m1.BeginDate = DateTime.Now;

@@ -5,6 +5,7 @@ using PELNODEX.DAL;
 using PELNODEX.DAL.Dao;
 using PELNODEX.DAL.Interface;
 using PELNODEX.Model;
+using PELNODEX.Common.Enum;
 
 namespace PELNODEX.BLL
 {
@@ -153,9 +154,9 @@ namespace PELNODEX.BLL
 
                 // Add always overwrites these fields, so any State, IsDel or dates the caller set
                 // are lost. BeginDate and EndDate both get the insert time.
-                favorite.State = 1;
+                favorite.State = (int)mellerexState.Active;
 
-                favorite.IsDel = 0;
+                favorite.IsDel = (int)mellerexDel.NoDel;
                 
                 favorite.CreateDate = DateTime.Now;
                 

@@ -4,6 +4,7 @@ using IBatisNet.DataAccess;
 using PELNODEX.DAL;
 using System.Collections;
 using PELNODEX.Model;
+using PELNODEX.Common.Enum;
 
 namespace PELNODEX.BLL
 {
@@ -166,8 +167,8 @@ namespace PELNODEX.BLL
                 }
 
                 keyword.KeyID = Guid.NewGuid().ToString();
-                keyword.State = 1;
-                keyword.IsDel = 0;
+                keyword.State = (int)mellerexState.Active;
+                keyword.IsDel = (int)mellerexDel.NoDel;
                 keyword.CreateDate = DateTime.Now;
                 keyword.UpdateDate = DateTime.Now;
                 keyword.BeginDate = DateTime.Now;

@@ -344,7 +344,7 @@ namespace PELNODEX.BLL
                 Hashtable ht = new Hashtable();
                 ht.Add("receiver", userid);
                 ht.Add("isRead", 0);
-                ht.Add("receiverState", 1);
+                ht.Add("receiverState", Convert.ToInt32(mellerexState.Valid));
                 return this.dao.GetListByParameters(ht);
             }
             catch

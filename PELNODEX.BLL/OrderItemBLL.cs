@@ -5,6 +5,7 @@ using PELNODEX.Model;
 using PELNODEX.DAL;
 using PELNODEX.DAL.Interface;
 using IBatisNet.DataAccess;
+using PELNODEX.Common.Enum;
 
 namespace PELNODEX.BLL
 {
@@ -236,8 +237,8 @@ namespace PELNODEX.BLL
             {
                 Hashtable hash = new Hashtable();
                 hash.Add("serviceID", serviceID);
-                hash.Add("state", 1);
-                hash.Add("isDel", 0);
+                hash.Add("state", (int)mellerexState.Active);
+                hash.Add("isDel", (int)mellerexDel.NoDel);
                 IList<OrderItem> result = dao.GetListByParameters(hash);
                 return result;
             }
@@ -254,8 +255,8 @@ namespace PELNODEX.BLL
                 Hashtable hash = new Hashtable();
                 hash.Add("OrderID", orderId);
                 hash.Add("ExtraID", "");
-                hash.Add("State", 1);
-                hash.Add("IsDel", 0);
+                hash.Add("State", (int)mellerexState.Active);
+                hash.Add("IsDel", (int)mellerexDel.NoDel);
                 IList<OrderItem> result = dao.GetOrderItemExtra(hash);
                 return result;
             }

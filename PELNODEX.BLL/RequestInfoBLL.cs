@@ -7,6 +7,7 @@ using PELNODEX.DAL.Interface;
 using PELNODEX.Common;
 using System.Collections;
 using PELNODEX.DAL.Dao;
+using PELNODEX.Common.Enum;
 
 namespace PELNODEX.BLL
 {
@@ -199,8 +200,8 @@ namespace PELNODEX.BLL
             {
                 // Add always overwrites the state, the delete flag and all four dates; values set
                 // by the caller are ignored.
-                requestinfo.State = 1;
-                requestinfo.IsDel = 0;
+                requestinfo.State = (int)mellerexState.Active;
+                requestinfo.IsDel = (int)mellerexDel.NoDel;
                 requestinfo.CreateDate = DateTime.Now;
                 requestinfo.UpdateDate = DateTime.Now;
                 requestinfo.BeginDate = DateTime.Now;

@@ -148,8 +148,8 @@ namespace PELNODEX.BLL
                         serviceAttachment.VideoLength = att.VideoLength;
                         // Resets state and the delete flag so that a video row that was disabled
                         // or deleted becomes visible again when it is reused.
-                        serviceAttachment.State = 1;
-                        serviceAttachment.IsDel = 0;
+                        serviceAttachment.State = (int)mellerexState.Active;
+                        serviceAttachment.IsDel = (int)mellerexDel.NoDel;
                         Update(serviceAttachment);
                     }
                     else
@@ -317,28 +317,28 @@ namespace PELNODEX.BLL
                     Directory.CreateDirectory(HttpContext.Current.Server.MapPath(filePath));
                 }
                 string uniqueFileName = FileHelper.GetUniqueFileName();
-                FormatConverter ff1 = new FormatConverter();
+                FormatConverter videoConverter = new FormatConverter();
                 // Both conversions share one unique file name. Only the second result is checked
                 // below, so the output of this first conversion never decides whether a row is
                 // saved.
-                string getres1 = ff1.Convert(fullFilepath, filePath, uniqueFileName, FormatConverter.VideoType.vHEIGHT320, false, false);
-                FormatConverter ff2 = new FormatConverter();
-                string getres2 = ff2.Convert(fullFilepath, filePath, uniqueFileName, FormatConverter.VideoType.vOnlyPix160, true, true);//生成封面图片，不使用第一帧
+                string videoResult = videoConverter.Convert(fullFilepath, filePath, uniqueFileName, FormatConverter.VideoType.vHEIGHT320, false, false);
+                FormatConverter coverConverter = new FormatConverter();
+                string coverResult = coverConverter.Convert(fullFilepath, filePath, uniqueFileName, FormatConverter.VideoType.vOnlyPix160, true, true);//生成封面图片，不使用第一帧
                 // An empty result string means success; on any other result nothing is saved and
                 // no error is raised.
-                if (getres2 == "")
+                if (coverResult == "")
                 {
-                    if (ff2.DestVideo != "")
+                    if (coverConverter.DestVideo != "")
                     {
-                        att.VideoPath = ff2.DestVideo;
-                        att.VideoLength = ff2.VideoLength;
+                        att.VideoPath = coverConverter.DestVideo;
+                        att.VideoLength = coverConverter.VideoLength;
                     }
-                    if (ff2.DestImage != "")
+                    if (coverConverter.DestImage != "")
                     {
-                        att.ImagePath = ff2.DestImage;
+                        att.ImagePath = coverConverter.DestImage;
                     }
-                    att.State = 1;
-                    att.IsDel = 0;
+                    att.State = (int)mellerexState.Active;
+                    att.IsDel = (int)mellerexDel.NoDel;
                     att.CreateDate = DateTime.Now;
                     att.UpdateDate = DateTime.Now;
                     att.BeginDate = DateTime.Now;

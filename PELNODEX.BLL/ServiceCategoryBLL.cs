@@ -160,8 +160,8 @@ namespace PELNODEX.BLL
                 // The ID is assigned here rather than taken from dao.Add, so the returned value is
                 // always this GUID.
                 category.CategoryID = Guid.NewGuid().ToString();
-                category.IsDel = 0;
-                category.State = 1;
+                category.IsDel = (int)Common.Enum.mellerexDel.NoDel;
+                category.State = (int)Common.Enum.mellerexState.Active;
 
                 category.CreateDate = DateTime.Now;
                 category.UpdateDate = DateTime.Now;

@@ -303,7 +303,7 @@ namespace PELNODEX.BLL
                 errors.Add(117, "至少上传一张图片！");
             }
         
-            decimal sprice = new decimal(0);
+            decimal sprice = 0m;
             try
             {
                 // Price and ship charge are parsed with the current culture's decimal format. Ship
@@ -326,7 +326,7 @@ namespace PELNODEX.BLL
                 errors.Add(119, "服务完成所需时间必须为整数！");
             }
             
-            decimal ship_charge = new decimal(0);
+            decimal ship_charge = 0m;
             try
             {
                 ship_charge = decimal.Parse(shipcharge);
@@ -375,7 +375,7 @@ namespace PELNODEX.BLL
                     serviceinfo.Instruction = "";
                     serviceinfo.Duration = Int32.Parse(duration);
                     serviceinfo.Shippable = shippable;
-                    serviceinfo.NativeShipCharge = shippable ? ship_charge : new decimal(0);
+                    serviceinfo.NativeShipCharge = shippable ? ship_charge : 0m;
                     // The same ship charge is used for native and other destinations; a service
                     // that is not shippable gets 0 for both.
                     serviceinfo.OtherShipCharge = serviceinfo.NativeShipCharge;
@@ -1108,10 +1108,10 @@ namespace PELNODEX.BLL
         /// <returns>新的图片地址</returns>
         public string ImageProcess(string imgpath)
         {
-            int resizeTo = 450;
-            int resizeTo2 = 450;
-            int resizeTo3 = 75;
-            int resizeTo4 = 75;
+            int imageHeight = 450;
+            int imageWidth = 450;
+            int thumbHeight = 75;
+            int thumbWidth = 75;
             try
             {
                 if (File.Exists(HttpContext.Current.Server.MapPath(imgpath)))
@@ -1121,15 +1121,15 @@ namespace PELNODEX.BLL
                     // yields "", which Update skips when it adds attachments and Add stores as an
                     // empty image path. The stored name drops the "/Temp/" segment and always ends
                     // in ".jpg", so "/Temp/a.png" becomes "/a.jpg".
-                    string ret = Path.ChangeExtension(imgpath.Replace("/Temp/", "/"), ".jpg");
-                    string ret2 = GetImagePreview(ret);
-                    string ret3 = GetImageThumb(ret);
+                    string imagePath = Path.ChangeExtension(imgpath.Replace("/Temp/", "/"), ".jpg");
+                    string previewPath = GetImagePreview(imagePath);
+                    string thumbPath = GetImageThumb(imagePath);
                     // The 450 by 450 pass writes both the main image and the preview; the 75 by 75
                     // pass writes only the thumbnail. Both read the original temp file, so it must
                     // still exist when the second call runs.
-                    PELNODEX.Common.ImageProcess.ImageToProperSize(imgpath, resizeTo2, resizeTo, ret, ret2);
-                    PELNODEX.Common.ImageProcess.ImageToProperSize(imgpath, resizeTo4, resizeTo3, ret3, null);
-                    return ret;
+                    PELNODEX.Common.ImageProcess.ImageToProperSize(imgpath, imageWidth, imageHeight, imagePath, previewPath);
+                    PELNODEX.Common.ImageProcess.ImageToProperSize(imgpath, thumbWidth, thumbHeight, thumbPath, null);
+                    return imagePath;
                 }
                 else
                 {
@@ -1149,9 +1149,9 @@ namespace PELNODEX.BLL
         {
             try
             {
-                // Status 11 is passed to the order-item count. Any positive count blocks the
-                // delete and returns a message that includes the count.
-                int count = OrderItemBLL.Instance.GetOrderItemQuantityCountByCondition(service.ServiceID,11);
+                // Paid orders, those still in the seller's queue, are counted. Any positive count
+                // blocks the delete and returns a message that includes the count.
+                int count = OrderItemBLL.Instance.GetOrderItemQuantityCountByCondition(service.ServiceID, (int)OrderState.Paid);
                 if (count > 0)
                 {
                     return "有" + count.ToString() + "个订单在队列中，不可删除";
@@ -1161,7 +1161,7 @@ namespace PELNODEX.BLL
                     // This is a soft delete: IsDel is set to 1 and the row stays in the database.
                     // Unpaid orders for the service are then force-closed one at a time, each with
                     // a notice to its buyer.
-                    service.IsDel = 1;
+                    service.IsDel = (int)mellerexDel.Del;
                     ServiceInfoBLL.Instance.Update(service);
                     // These steps run without a transaction, so an error partway through leaves
                     // the service deleted and only some of its orders closed.

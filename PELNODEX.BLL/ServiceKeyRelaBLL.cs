@@ -134,8 +134,8 @@ namespace PELNODEX.BLL
             {
                 // Add always overwrites the state, the delete flag and the dates, so every new
                 // link starts enabled.
-                servicekeyrela.State = 1;
-                servicekeyrela.IsDel = 0;
+                servicekeyrela.State = (int)mellerexState.Active;
+                servicekeyrela.IsDel = (int)mellerexDel.NoDel;
                 servicekeyrela.CreateDate = DateTime.Now;
                 servicekeyrela.UpdateDate = DateTime.Now;
                 servicekeyrela.BeginDate = DateTime.Now;
@@ -228,7 +228,7 @@ namespace PELNODEX.BLL
                     ht.Add("isActive", ServiceStatus.已审核);
                     ht.Add("isDel", mellerexDel.否);
                     IList<ServiceKeyRela> sk = dao.GetListByParameters(ht);
-                    string parise = "";
+                    string serviceIDList = "";
                     for (int i = 0; i < sk.Count; i++)
                     {
                         // Single quotes are doubled and a null ID becomes empty, so the result can
@@ -236,14 +236,14 @@ namespace PELNODEX.BLL
                         string serviceID = (sk[i].ServiceID ?? "").Replace("'", "''");
                         if (i == 0)
                         {
-                            parise = "'" + serviceID + "'";
+                            serviceIDList = "'" + serviceID + "'";
                         }
                         else
                         {
-                            parise = parise + ",'" + serviceID + "'";
+                            serviceIDList = serviceIDList + ",'" + serviceID + "'";
                         }
                     }
-                    return parise;
+                    return serviceIDList;
                 }
                 else
                 {

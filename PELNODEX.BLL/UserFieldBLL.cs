@@ -4,6 +4,7 @@ using IBatisNet.DataAccess;
 using PELNODEX.DAL;
 using PELNODEX.Model;
 using System.Collections;
+using PELNODEX.Common.Enum;
 namespace PELNODEX.BLL
 {
     /// <summary>
@@ -180,8 +181,8 @@ namespace PELNODEX.BLL
                 userfield.BeginDate = DateTime.Now;
                 userfield.EndDate = DateTime.Now;
 
-                userfield.State = 1;
-                userfield.IsDel = 0;
+                userfield.State = (int)mellerexState.Active;
+                userfield.IsDel = (int)mellerexDel.NoDel;
 
                 return dao.Add(userfield);
             }

@@ -248,7 +248,7 @@ namespace PELNODEX.BLL
                 user.UserID = userID;
                 user.RoleID = RoleInfoBLL.Instance.GetRoleIDByName("visitor");//默认为访客角色
                 user.State = 0;
-                user.IsDel = 0;
+                user.IsDel = (int)mellerexDel.NoDel;
                 user.CreateDate = System.DateTime.Now;
                 user.UpdateDate = System.DateTime.Now;
                 user.BeginDate = System.DateTime.Now;

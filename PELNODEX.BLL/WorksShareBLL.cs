@@ -198,8 +198,8 @@ namespace PELNODEX.BLL
                     model.AttachPath = thumb;
                     model.StatusID = 22;
                     model.Description = description; ;
-                    model.State = 1;
-                    model.IsDel = 0;
+                    model.State = (int)mellerexState.Active;
+                    model.IsDel = (int)mellerexDel.NoDel;
                     model.CreateDate = DateTime.Now;
                     model.UpdateDate = DateTime.Now;
                     model.BeginDate = DateTime.Now;
