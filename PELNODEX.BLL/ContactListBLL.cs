@@ -271,16 +271,16 @@ namespace PELNODEX.BLL
                 this.Update(contact);
 
                 //同时把双方聊天记录删除
-                IList<Message> msg = MessageBLL.Instance.GetMessageBySenderAndReceiver(contact.UserID, contact.ContactUserID, contact.UserID);
-                if (msg.Count > 0)
+                IList<Message> sentMessages = MessageBLL.Instance.GetMessageBySenderAndReceiver(contact.UserID, contact.ContactUserID, contact.UserID);
+                if (sentMessages.Count > 0)
                 {
-                    MessageBLL.Instance.DeleteSendList(msg);
+                    MessageBLL.Instance.DeleteSendList(sentMessages);
                 }
 
-                IList<Message> msg2 = MessageBLL.Instance.GetMessageBySenderAndReceiver(contact.ContactUserID, contact.UserID, contact.UserID);
-                if (msg2.Count > 0)
+                IList<Message> receivedMessages = MessageBLL.Instance.GetMessageBySenderAndReceiver(contact.ContactUserID, contact.UserID, contact.UserID);
+                if (receivedMessages.Count > 0)
                 {
-                    MessageBLL.Instance.DeleteReceiveList(msg2); 
+                    MessageBLL.Instance.DeleteReceiveList(receivedMessages); 
                 }
             }
             catch

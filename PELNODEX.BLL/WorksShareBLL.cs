@@ -197,7 +197,7 @@ namespace PELNODEX.BLL
                     model.AttachFormat = (int)format;
                     model.AttachPath = thumb;
                     model.StatusID = 22;
-                    model.Description = description; ;
+                    model.Description = description;
                     model.State = (int)mellerexState.Active;
                     model.IsDel = (int)mellerexDel.NoDel;
                     model.CreateDate = DateTime.Now;
