@@ -26,7 +26,7 @@ CREATE DATABASE IF NOT EXISTS pelnodex CHARACTER SET utf8mb4;
 CREATE USER IF NOT EXISTS 'pelnodex'@'127.0.0.1' IDENTIFIED BY 'pelnodex';
 GRANT ALL ON pelnodex.* TO 'pelnodex'@'127.0.0.1';
 SQL
-schema="$root/002_PELNODEXDAL/Schema/pelnodex.sql"
+schema="$root/PELNODEX.DAL/Schema/pelnodex.sql"
 sum="$(sha1sum "$schema" | cut -d' ' -f1)"
 if [ "${1:-}" = "--reset" ] || [ "$(cat "$dir/schema.sha1" 2>/dev/null)" != "$sum" ]; then
   "${client[@]}" pelnodex < "$schema"
