@@ -87,7 +87,7 @@ namespace PELNODEX.DAL.Dao
       try
       {
         // Shares a statement ID with GetList, which passes null.
-        return ExecuteQueryForObject<AccountType>("SelectAccountType", accounttypeid) as AccountType;
+        return ExecuteQueryForObject<AccountType>("SelectAccountType", accounttypeid);
       }
       catch
       {

@@ -100,7 +100,7 @@ namespace PELNODEX.DAL.Dao
             {
                 // The string and object overloads share one statement, so the mapping has to take
                 // either a bare id or an ActivationCode as its parameter.
-                return ExecuteQueryForObject<ActivationCode>("SelectActivationCode", acid) as ActivationCode;
+                return ExecuteQueryForObject<ActivationCode>("SelectActivationCode", acid);
             }
             catch
             {
@@ -118,7 +118,7 @@ namespace PELNODEX.DAL.Dao
             {
                 // Matches on whichever ActivationCode properties the statement reads, not only the
                 // id.
-                return ExecuteQueryForObject<ActivationCode>("SelectActivationCode", code) as ActivationCode;
+                return ExecuteQueryForObject<ActivationCode>("SelectActivationCode", code);
             }
             catch
             {

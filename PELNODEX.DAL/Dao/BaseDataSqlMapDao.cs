@@ -19,7 +19,7 @@ namespace PELNODEX.DAL.Dao
         /// </summary>
         private BaseDataSqlMapDao() { }
 
-        #region IFAORGANIZATIONBRANCHDAO
+        #region 单件实现
 
         private static IBaseDataDao instance = null;
         private static object syncRoot = new object();
@@ -102,7 +102,7 @@ namespace PELNODEX.DAL.Dao
                 // GetList uses the same SelectBaseData statement with a null parameter. Here the
                 // whole BaseData object is the parameter, so the statement has to handle both
                 // cases.
-                return ExecuteQueryForObject<BaseData>("SelectBaseData", data) as BaseData;
+                return ExecuteQueryForObject<BaseData>("SelectBaseData", data);
             }
             catch
             {

@@ -108,7 +108,7 @@ namespace PELNODEX.DAL.Dao
             {
                 // The whole entity is passed as parameter, so matching depends on which of its
                 // fields the statement reads.
-                return ExecuteQueryForObject<BlackList>("SelectBlackList", bl) as BlackList;
+                return ExecuteQueryForObject<BlackList>("SelectBlackList", bl);
             }
             catch
             {

@@ -15,7 +15,7 @@ namespace PELNODEX.DAL.Dao
         /// </summary>
         private BulletinSqlMapDao() { }
 
-        #region IFAORGANIZATIONBRANCHDAO
+        #region 单件实现
 
         private static IBulletinDao instance = null;
         private static object syncRoot = new object();
@@ -48,7 +48,7 @@ namespace PELNODEX.DAL.Dao
             {
                 // GetList uses the same SelectBulletin statement with a null parameter, so a
                 // change to the statement affects both methods.
-                return ExecuteQueryForObject<Bulletin>("SelectBulletin", bulletinid) as Bulletin;
+                return ExecuteQueryForObject<Bulletin>("SelectBulletin", bulletinid);
             }
             catch
             {

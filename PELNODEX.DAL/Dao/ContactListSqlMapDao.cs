@@ -18,7 +18,7 @@ namespace PELNODEX.DAL.Dao
         /// </summary>
         private ContactListSqlMapDao() { }
 
-        #region IFAORGANIZATIONBRANCHDAO
+        #region 单件实现
 
         private static IContactListDao instance = null;
         private static object syncRoot = new object();
@@ -89,7 +89,7 @@ namespace PELNODEX.DAL.Dao
                 // GetList uses the same SelectContactList statement with a null parameter. Here
                 // the whole ContactList object is the parameter, so the statement has to handle
                 // both cases.
-                return ExecuteQueryForObject<ContactList>("SelectContactList", contact) as ContactList;
+                return ExecuteQueryForObject<ContactList>("SelectContactList", contact);
             }
             catch
             {

@@ -101,7 +101,7 @@ namespace PELNODEX.DAL.Dao
             {
                 // Uses the same statement as GetList, but with an id parameter, so the mapping has
                 // to narrow on the id when one is given.
-                return ExecuteQueryForObject<ExtraService>("SelectExtraService", extraid) as ExtraService;
+                return ExecuteQueryForObject<ExtraService>("SelectExtraService", extraid);
             }
             catch
             {

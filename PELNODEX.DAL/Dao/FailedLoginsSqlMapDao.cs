@@ -15,7 +15,7 @@ namespace PELNODEX.DAL.Dao
         /// </summary>
         private FailedLoginsSqlMapDao() { }
 
-        #region IFAORGANIZATIONBRANCHDAO
+        #region 单件实现
 
         private static IFailedLoginsDao instance = null;
         private static object syncRoot = new object();
@@ -84,7 +84,7 @@ namespace PELNODEX.DAL.Dao
             {
                 // Records are keyed by IP address string. This uses the same SelectFailedLogins
                 // statement as GetList, which passes null instead of an address.
-                return ExecuteQueryForObject<FailedLogins>("SelectFailedLogins", ipaddress) as FailedLogins;
+                return ExecuteQueryForObject<FailedLogins>("SelectFailedLogins", ipaddress);
             }
             catch
             {

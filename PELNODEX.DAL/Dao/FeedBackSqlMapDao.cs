@@ -101,7 +101,7 @@ namespace PELNODEX.DAL.Dao
             {
                 // Shares the statement with GetList; the mapping must narrow on the id when one is
                 // passed.
-                return ExecuteQueryForObject<FeedBack>("SelectFeedBack", feedbackid) as FeedBack;
+                return ExecuteQueryForObject<FeedBack>("SelectFeedBack", feedbackid);
             }
             catch
             {
@@ -189,7 +189,7 @@ namespace PELNODEX.DAL.Dao
                 ExecuteWithRowDelegate("GetFeedBackPage", objParamters, handler.GetFullList);
                 // The list comes from the handler, not from the mapper's return value; no rows
                 // gives an empty list, not null.
-                return (IList<FeedBack>)handler.feedbacklist;
+                return handler.feedbacklist;
             }
             catch { throw; }
         }

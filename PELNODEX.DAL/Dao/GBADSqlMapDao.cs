@@ -76,7 +76,7 @@ namespace PELNODEX.DAL.Dao
         {
             try
             {
-                return ExecuteQueryForObject<GBAD>("SelectGBAD", adid) as GBAD;
+                return ExecuteQueryForObject<GBAD>("SelectGBAD", adid);
             }
             catch
             {

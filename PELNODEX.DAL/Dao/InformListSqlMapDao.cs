@@ -19,7 +19,7 @@ namespace PELNODEX.DAL.Dao
         /// </summary>
         private InformListSqlMapDao() { }
 
-        #region IFAORGANIZATIONBRANCHDAO
+        #region 单件实现
 
         private static IInformListDao instance = null;
         private static object syncRoot = new object();
@@ -89,7 +89,7 @@ namespace PELNODEX.DAL.Dao
             {
                 // GetList uses the same SelectInformList statement with a null parameter. Here a
                 // list id is passed, so the statement has to serve both cases.
-                return ExecuteQueryForObject<InformList>("SelectInformList", listid) as InformList;
+                return ExecuteQueryForObject<InformList>("SelectInformList", listid);
             }
             catch
             {

@@ -86,7 +86,7 @@ namespace PELNODEX.DAL.Dao
         {
             try
             {
-                return ExecuteQueryForObject<Keyword>("SelectKeyword", keyword) as Keyword;
+                return ExecuteQueryForObject<Keyword>("SelectKeyword", keyword);
             }
             catch
             {

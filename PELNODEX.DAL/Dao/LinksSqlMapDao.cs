@@ -108,7 +108,7 @@ namespace PELNODEX.DAL.Dao
             try
             {
                 // Null when no link has this ID.
-                return ExecuteQueryForObject<Links>("SelectLinks", linkid) as Links;
+                return ExecuteQueryForObject<Links>("SelectLinks", linkid);
             }
             catch
             {

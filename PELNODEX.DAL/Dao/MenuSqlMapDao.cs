@@ -86,7 +86,7 @@ namespace PELNODEX.DAL.Dao
         {
             try
             {
-                return ExecuteQueryForObject<Menu>("SelectMenu", menuid) as Menu;
+                return ExecuteQueryForObject<Menu>("SelectMenu", menuid);
             }
             catch
             {

@@ -87,7 +87,7 @@ namespace PELNODEX.DAL.Dao
         {
             try
             {
-                return ExecuteQueryForObject<Message>("SelectMessage", messageid) as Message;
+                return ExecuteQueryForObject<Message>("SelectMessage", messageid);
             }
             catch
             {

@@ -21,7 +21,7 @@ namespace PELNODEX.DAL.Dao
         /// </summary>
         private OrderInfoSqlMapDao() { }
 
-        #region IFAORGANIZATIONBRANCHDAO
+        #region 单件实现
 
         private static IOrderInfoDao instance = null;
         private static object syncRoot = new object();
@@ -185,7 +185,7 @@ namespace PELNODEX.DAL.Dao
         {
             try
             {
-                return ExecuteQueryForObject<OrderInfo>("SelectOrderInfoByOrderCode", orderCode) as OrderInfo;
+                return ExecuteQueryForObject<OrderInfo>("SelectOrderInfoByOrderCode", orderCode);
             }
             catch
             {

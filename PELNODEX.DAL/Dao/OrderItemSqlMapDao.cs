@@ -86,7 +86,7 @@ namespace PELNODEX.DAL.Dao
         {
             try
             {
-                return ExecuteQueryForObject<OrderItem>("SelectOrderItem", orderitemid) as OrderItem;
+                return ExecuteQueryForObject<OrderItem>("SelectOrderItem", orderitemid);
             }
             catch
             {

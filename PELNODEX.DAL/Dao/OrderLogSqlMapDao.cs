@@ -86,7 +86,7 @@ namespace PELNODEX.DAL.Dao
             {
                 // Shares the statement with GetList; the mapping must narrow on the id when one is
                 // passed.
-                return ExecuteQueryForObject<OrderLog>("SelectOrderLog", historyid) as OrderLog;
+                return ExecuteQueryForObject<OrderLog>("SelectOrderLog", historyid);
             }
             catch
             {

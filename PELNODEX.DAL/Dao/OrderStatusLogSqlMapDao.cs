@@ -76,7 +76,7 @@ namespace PELNODEX.DAL.Dao
         {
             try
             {
-                return ExecuteQueryForObject<OrderStatusLog>("SelectOrderStatusLog", logid) as OrderStatusLog;
+                return ExecuteQueryForObject<OrderStatusLog>("SelectOrderStatusLog", logid);
             }
             catch
             {

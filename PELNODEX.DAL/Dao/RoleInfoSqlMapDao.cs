@@ -100,7 +100,7 @@ namespace PELNODEX.DAL.Dao
             {
                 // Takes the whole RoleInfo as the parameter, so whichever properties the statement
                 // reads decide the match.
-                return ExecuteQueryForObject<RoleInfo>("SelectRoleInfo", role) as RoleInfo;
+                return ExecuteQueryForObject<RoleInfo>("SelectRoleInfo", role);
             }
             catch
             {

@@ -108,7 +108,7 @@ namespace PELNODEX.DAL.Dao
             try
             {
                 // Returns null when no row matches.
-                return ExecuteQueryForObject<ServiceAttachment>("SelectServiceAttachment", attachmentid) as ServiceAttachment;
+                return ExecuteQueryForObject<ServiceAttachment>("SelectServiceAttachment", attachmentid);
             }
             catch
             {

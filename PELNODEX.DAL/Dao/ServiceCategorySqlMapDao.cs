@@ -87,7 +87,7 @@ namespace PELNODEX.DAL.Dao
         {
             try
             {
-                return ExecuteQueryForObject<ServiceCategory>("SelectServiceCategory", servicecategory) as ServiceCategory;
+                return ExecuteQueryForObject<ServiceCategory>("SelectServiceCategory", servicecategory);
             }
             catch
             {

@@ -124,7 +124,7 @@ namespace PELNODEX.DAL.Dao
       try
       {
         // A null result passes through and GetFullService returns null for it.
-        ServiceInfo service = ExecuteQueryForObject<ServiceInfo>("SelectServiceInfo", ht) as ServiceInfo;
+        ServiceInfo service = ExecuteQueryForObject<ServiceInfo>("SelectServiceInfo", ht);
         // Detail view is enriched in the same way as list rows, including the
         // delete-on-missing-owner behaviour.
         ServiceHandler handler = new ServiceHandler();
@@ -207,10 +207,10 @@ namespace PELNODEX.DAL.Dao
       try
       {
         // A new handler per call keeps results from different pages apart.
-        ServiceHandler service = new ServiceHandler();
+        ServiceHandler handler = new ServiceHandler();
         ExecuteWithRowDelegate("GetServiceInfoPage", objParameters,
-          new RowDelegate(service.GetFullList));
-        return service.servicelist;
+          new RowDelegate(handler.GetFullList));
+        return handler.servicelist;
       }
       catch
       {
@@ -296,10 +296,10 @@ namespace PELNODEX.DAL.Dao
       {
         // Each matching row is fully enriched, which means several extra queries per row of search
         // results.
-        ServiceHandler service = new ServiceHandler();
+        ServiceHandler handler = new ServiceHandler();
         ExecuteWithRowDelegate("SelectListByTitleOrDesc", ht,
-          new RowDelegate(service.GetFullList));
-        return service.servicelist;
+          new RowDelegate(handler.GetFullList));
+        return handler.servicelist;
       }
       catch
       {

@@ -100,7 +100,7 @@ namespace PELNODEX.DAL.Dao
             {
                 // Shares the statement with GetList; the mapping must narrow on the id when one is
                 // passed.
-                return ExecuteQueryForObject<ServiceKeyRela>("SelectServiceKeyRela", relaid) as ServiceKeyRela;
+                return ExecuteQueryForObject<ServiceKeyRela>("SelectServiceKeyRela", relaid);
             }
             catch
             {

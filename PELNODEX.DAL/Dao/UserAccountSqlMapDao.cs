@@ -76,7 +76,7 @@ namespace PELNODEX.DAL.Dao
         {
             try
             {
-                return ExecuteQueryForObject<UserAccount>("SelectUserAccount", useraccountid) as UserAccount;
+                return ExecuteQueryForObject<UserAccount>("SelectUserAccount", useraccountid);
             }
             catch
             {

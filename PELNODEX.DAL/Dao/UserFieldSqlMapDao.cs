@@ -101,7 +101,7 @@ namespace PELNODEX.DAL.Dao
             {
                 // The string and object overloads share one statement, so the mapping has to take
                 // either a bare id or a UserField as its parameter.
-                return ExecuteQueryForObject<UserField>("SelectUserField", fieldid) as UserField;
+                return ExecuteQueryForObject<UserField>("SelectUserField", fieldid);
             }
             catch
             {
@@ -118,7 +118,7 @@ namespace PELNODEX.DAL.Dao
             try
             {
                 // Matches on whichever UserField properties the statement reads.
-                return ExecuteQueryForObject<UserField>("SelectUserField", userField) as UserField;
+                return ExecuteQueryForObject<UserField>("SelectUserField", userField);
             }
             catch
             {

@@ -101,7 +101,7 @@ namespace PELNODEX.DAL.Dao
             {
                 // Matches on whichever UserInfo properties the statement reads; the handlers fill
                 // in only UserID.
-                return ExecuteQueryForObject<UserInfo>("SelectUserInfo", user) as UserInfo;
+                return ExecuteQueryForObject<UserInfo>("SelectUserInfo", user);
             }
             catch
             {

@@ -85,7 +85,7 @@ namespace PELNODEX.DAL.Dao
     {
       try
       {
-        return ExecuteQueryForObject<WithDrawLog>("SelectWithDrawLog", withdrawlogid) as WithDrawLog;
+        return ExecuteQueryForObject<WithDrawLog>("SelectWithDrawLog", withdrawlogid);
       }
       catch
       {

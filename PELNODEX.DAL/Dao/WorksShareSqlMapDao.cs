@@ -57,7 +57,7 @@ namespace PELNODEX.DAL.Dao
       {
         // Shares a statement ID with GetList, which passes null, so the statement must accept
         // both.
-        return ExecuteQueryForObject<WorksShare>("SelectWorksShare", shareid) as WorksShare;
+        return ExecuteQueryForObject<WorksShare>("SelectWorksShare", shareid);
       }
       catch
       {

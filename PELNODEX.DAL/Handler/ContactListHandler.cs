@@ -20,7 +20,7 @@ namespace PELNODEX.DAL.Handler
 
         public void GetFullList(object sender, object parameterObj, IList list)
         {
-            ContactList cl = GetFullOrder(sender);
+            ContactList cl = GetFullContact(sender);
             if (cl != null)
             {
                 contactlist.Add(cl);
@@ -30,7 +30,7 @@ namespace PELNODEX.DAL.Handler
         /// <summary>
         /// Each row costs one user lookup and two message lookups.
         /// </summary>
-        private ContactList GetFullOrder(object sender)
+        private ContactList GetFullContact(object sender)
         {
             try
             {
@@ -39,13 +39,12 @@ namespace PELNODEX.DAL.Handler
                     ContactList cl = (ContactList)sender;
                     UserInfo ui = new UserInfo();
                     ui.UserID = cl.ContactUserID;
-                    UserInfo ui1 = new UserInfo();
-                    ui1 = UserInfoSqlMapDao.Instance.GetDetail(ui);
+                    UserInfo contactUser = UserInfoSqlMapDao.Instance.GetDetail(ui);
                     // A missing contact still gets the row returned, with a placeholder name so
                     // the list can show it.
-                    if (ui1 != null)
+                    if (contactUser != null)
                     {
-                        cl.ContactUserName = ui1.UserName;
+                        cl.ContactUserName = contactUser.UserName;
                     }
                     else
                     {
@@ -53,16 +52,16 @@ namespace PELNODEX.DAL.Handler
                     }
                     // If a message is not found, FirstRecord or LatestRecord keeps whatever value
                     // it already had.
-                    Message msg1 = MessageSqlMapDao.Instance.GetDetail(cl.FirstMessage);
-                    if (msg1 != null)
+                    Message firstMessage = MessageSqlMapDao.Instance.GetDetail(cl.FirstMessage);
+                    if (firstMessage != null)
                     {
-                        cl.FirstRecord = msg1;
+                        cl.FirstRecord = firstMessage;
                     }
 
-                    Message msg2 = MessageSqlMapDao.Instance.GetDetail(cl.LatestMessage);
-                    if (msg2 != null)
+                    Message latestMessage = MessageSqlMapDao.Instance.GetDetail(cl.LatestMessage);
+                    if (latestMessage != null)
                     {
-                        cl.LatestRecord = msg2;
+                        cl.LatestRecord = latestMessage;
                     }
                     return cl;
                 }

@@ -20,7 +20,7 @@ namespace PELNODEX.DAL.Handler
 
         public void GetFullList(object sender, object parameterObj, IList list)
         {
-            FeedBack feedback = GetFullRequest(sender);
+            FeedBack feedback = GetFullFeedBack(sender);
             if (feedback != null)
             {
                 feedbacklist.Add(feedback);
@@ -30,7 +30,7 @@ namespace PELNODEX.DAL.Handler
         /// <summary>
         /// Runs one extra user query per row, so the cost grows with the size of the page.
         /// </summary>
-        private FeedBack GetFullRequest(object sender)
+        private FeedBack GetFullFeedBack(object sender)
         {
             try
             {

@@ -38,17 +38,16 @@ namespace PELNODEX.DAL.Handler
                 if (sender != null)
                 {
                     Message msg = (Message)sender;
-                    UserInfo user_sender = new UserInfo();
-                    user_sender.UserID = msg.Sender;
+                    UserInfo user = new UserInfo();
+                    user.UserID = msg.Sender;
 
-                    UserInfo dsender = new UserInfo();
                     // A missing user yields null here, which is turned into placeholder text below
                     // rather than an error.
-                    dsender = UserInfoSqlMapDao.Instance.GetDetail(user_sender);
+                    UserInfo senderInfo = UserInfoSqlMapDao.Instance.GetDetail(user);
 
-                    if (dsender != null)
+                    if (senderInfo != null)
                     {
-                        msg.SenderName = dsender.UserName;
+                        msg.SenderName = senderInfo.UserName;
                     }
                     else
                     {
@@ -56,11 +55,11 @@ namespace PELNODEX.DAL.Handler
                     }
                     // Reuses the same lookup object, so the sender ID is overwritten before the
                     // receiver query.
-                    user_sender.UserID = msg.Receiver;
-                    UserInfo dreceiver = UserInfoSqlMapDao.Instance.GetDetail(user_sender);
-                    if (dreceiver != null)
+                    user.UserID = msg.Receiver;
+                    UserInfo receiverInfo = UserInfoSqlMapDao.Instance.GetDetail(user);
+                    if (receiverInfo != null)
                     {
-                        msg.ReceiverName = dreceiver.UserName;
+                        msg.ReceiverName = receiverInfo.UserName;
                     }
                     else
                     {
@@ -80,7 +79,7 @@ namespace PELNODEX.DAL.Handler
                       RequestInfo refrequest = RequestInfoSqlMapDao.Instance.GetDetail(msg.RefRequestID);
                       msg.RefRequest = refrequest;
                   }
-                    return msg as Message;
+                    return msg;
                 }
                 else
                 {

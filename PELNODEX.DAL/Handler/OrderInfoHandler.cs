@@ -18,9 +18,9 @@ namespace PELNODEX.DAL.Handler
       /// </summary>
       public void GetFullList(object sender, object parameterObj, IList list)
       {
-        OrderInfo d = GetFullOrder(sender);
-        if (d != null)
-          orderlist.Add(d);
+        OrderInfo order = GetFullOrder(sender);
+        if (order != null)
+          orderlist.Add(order);
       }
 
       private OrderInfo GetFullOrder(Object sender)
@@ -32,11 +32,10 @@ namespace PELNODEX.DAL.Handler
                     OrderInfo order = (OrderInfo)sender;
                     UserInfo user = new UserInfo();
                     user.UserID = order.Buyer;
-                    UserInfo tmp = new UserInfo();
-                    tmp = UserInfoSqlMapDao.Instance.GetDetail(user);
-                    if (tmp != null)
+                    UserInfo buyer = UserInfoSqlMapDao.Instance.GetDetail(user);
+                    if (buyer != null)
                     {
-                        order.BuyerName = tmp.UserName;
+                        order.BuyerName = buyer.UserName;
                     }
                     else
                     {
@@ -47,11 +46,10 @@ namespace PELNODEX.DAL.Handler
                     // The same lookup object is reused, so the buyer ID is replaced before the
                     // seller query.
                     user.UserID = order.Seller;
-                    UserInfo tmp2 = new UserInfo();
-                    tmp2 = UserInfoSqlMapDao.Instance.GetDetail(user);
-                    if (tmp2 != null)
+                    UserInfo seller = UserInfoSqlMapDao.Instance.GetDetail(user);
+                    if (seller != null)
                     {
-                        order.SellerName = tmp2.UserName;
+                        order.SellerName = seller.UserName;
                     }
                     else
                     {

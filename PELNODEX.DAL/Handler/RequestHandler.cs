@@ -24,7 +24,7 @@ namespace PELNODEX.DAL.Handler
         public void GetFullList(object sender, Object parameterObj, IList list)
         {
             RequestInfo request = GetFullRequest(sender);
-            if ((request) != null) { requestlist.Add(request); }
+            if (request != null) { requestlist.Add(request); }
         }
 
         public RequestInfo GetFullRequest(Object sender)
@@ -36,8 +36,7 @@ namespace PELNODEX.DAL.Handler
                     RequestInfo request = (RequestInfo)sender;
                     UserInfo userinfo = new UserInfo();
                     userinfo.UserID = request.UserID;
-                    UserInfo user = new UserInfo();
-                    user = UserInfoSqlMapDao.Instance.GetDetail(userinfo);
+                    UserInfo user = UserInfoSqlMapDao.Instance.GetDetail(userinfo);
                     request.User = user;
                     return request;
                 }

@@ -50,11 +50,10 @@ namespace PELNODEX.DAL.Handler
 
 					UserInfo user = new UserInfo();
 					user.UserID = service.UserID;
-					UserInfo tmp = new UserInfo();
-					tmp = UserInfoSqlMapDao.Instance.GetDetail(user);
-					if (tmp != null)
+					UserInfo owner = UserInfoSqlMapDao.Instance.GetDetail(user);
+					if (owner != null)
 					{
-						service.User = tmp;
+						service.User = owner;
 						service.UserName = service.User.UserName;
 					}
 					else
@@ -66,11 +65,10 @@ namespace PELNODEX.DAL.Handler
 
 					ServiceCategory servicecategory = new ServiceCategory();
 					servicecategory.CategoryID = service.CategoryID;
-					ServiceCategory tmpca = new ServiceCategory();
-					tmpca = ServiceCategorySqlMapDao.Instance.GetDetail(servicecategory);
-					if (tmpca != null)
+					ServiceCategory category = ServiceCategorySqlMapDao.Instance.GetDetail(servicecategory);
+					if (category != null)
 					{
-						service.CategoryName = tmpca.CategoryName;
+						service.CategoryName = category.CategoryName;
 					}
 					else
 					{
@@ -79,19 +77,19 @@ namespace PELNODEX.DAL.Handler
 						return null;
 					}
 
-					Hashtable htat = new Hashtable();
-					htat.Add("TopCount", 4);
-					htat.Add("ServiceID", service.ServiceID);
-					htat.Add("State", 1);
-					IList<ServiceAttachment> attlist = ServiceAttachmentSqlMapDao.Instance.GetListByParameters(htat);
+					Hashtable parameters = new Hashtable();
+					parameters.Add("TopCount", 4);
+					parameters.Add("ServiceID", service.ServiceID);
+					parameters.Add("State", 1);
+					IList<ServiceAttachment> attlist = ServiceAttachmentSqlMapDao.Instance.GetListByParameters(parameters);
 					service.AttachList = attlist;
-					htat.Clear();
+					parameters.Clear();
 					// Keys here differ in case and spelling from the attachment query (TopCounts,
 					// serviceID, state), and must match the key-relation statement as written.
-					htat.Add("TopCounts", 10);
-					htat.Add("serviceID", service.ServiceID);
-					htat.Add("state", 1);
-					IList<ServiceKeyRela> relalist = ServiceKeyRelaSqlMapDao.Instance.GetListByParameters(htat);
+					parameters.Add("TopCounts", 10);
+					parameters.Add("serviceID", service.ServiceID);
+					parameters.Add("state", 1);
+					IList<ServiceKeyRela> relalist = ServiceKeyRelaSqlMapDao.Instance.GetListByParameters(parameters);
 
 					Keyword key = new Keyword();
 					IList<string> keywords = new List<string>();
@@ -105,12 +103,12 @@ namespace PELNODEX.DAL.Handler
 							keywords.Add(found.Content);
 					}
 					service.KeyWords = keywords;
-					htat.Clear();
-					htat.Add("serviceID", service.ServiceID);
-					htat.Add("state", 1);
+					parameters.Clear();
+					parameters.Add("serviceID", service.ServiceID);
+					parameters.Add("state", 1);
 					// isDel 0 together with state 1 selects only non-deleted, active extras.
-					htat.Add("isDel", 0);
-					IList<ExtraService> extraservicelist = ExtraServiceSqlMapDao.Instance.GetListByParameters(htat);
+					parameters.Add("isDel", 0);
+					IList<ExtraService> extraservicelist = ExtraServiceSqlMapDao.Instance.GetListByParameters(parameters);
 					service.ExtraList = extraservicelist;
 				  return service;
 				}

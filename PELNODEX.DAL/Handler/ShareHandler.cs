@@ -31,10 +31,9 @@ namespace PELNODEX.DAL.Handler
 					WorksShare share = (WorksShare)sender;
 					UserInfo user = new UserInfo();
 					user.UserID = share.UserID;
-					UserInfo tmp = new UserInfo();
-					tmp = UserInfoSqlMapDao.Instance.GetDetail(user);
+					UserInfo owner = UserInfoSqlMapDao.Instance.GetDetail(user);
 					// Set even when the lookup returns null, so share.User may be null.
-					share.User = tmp;
+					share.User = owner;
 					Hashtable ht = new Hashtable();
 					ht.Add("ServiceID", share.ServiceID);
 					// Fully built service through ServiceHandler, which runs several further
