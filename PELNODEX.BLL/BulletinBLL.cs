@@ -262,7 +262,7 @@ namespace PELNODEX.BLL
                 // BulletinID is a tie-breaker, so notices with the same CreateDate keep a stable
                 // order from page to page.
                 pager.Order = "CreateDate desc,BulletinID asc";
-                pager.SortType = 3;
+                pager.SortType = (int)NetPager.SqlSortType.Multi;
                 pager.PageSize = pagesize;
                 IList<Bulletin> lst = dao.GetPagedList(pager);
                 // TotalCount is read only after GetPagedList has run, and the caller gets it back

@@ -244,7 +244,7 @@ namespace PELNODEX.BLL
                 // ContactID acts as a tie-breaker, keeping the page order stable when several rows
                 // share the same UpdateDate.
                 page.Order = "UpdateDate Desc,ContactID asc";//第一个是排序条件，第二个是排序规则（这里是降序）
-                page.SortType = 3;
+                page.SortType = (int)NetPager.SqlSortType.Multi;
                 page.Where = where;
 
                 IList<ContactList> list = dao.GetPagedList(page);

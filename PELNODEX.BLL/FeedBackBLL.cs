@@ -282,7 +282,7 @@ namespace PELNODEX.BLL
 				Pager.PrimaryKey="FeedBackID";
 				Pager.Where=sqlwhere;
 				Pager.Order=orderby;
-				Pager.SortType=3;
+				Pager.SortType = (int)NetPager.SqlSortType.Multi;
 				Pager.PageSize=pagesize;
 				IList<FeedBack> Result = dao.GetFeedBackPage(Pager);
 				// The total row count is only known after the DAO call fills in the pager, so it

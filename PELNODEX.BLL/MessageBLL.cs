@@ -269,7 +269,7 @@ namespace PELNODEX.BLL
                 pager.PageSize = pagesize;
                 // Ties on CreateDate are broken by MessageID, which keeps page boundaries stable.
                 pager.Order = "CreateDate asc,MessageID asc";
-                pager.SortType = 3;
+                pager.SortType = (int)NetPager.SqlSortType.Multi;
                 // The ids are concatenated into the where text, so single quotes are doubled
                 // first; for example, ab'c becomes ab''c.
                 string safeUserId = EscapeSqlValue(userid);

@@ -305,7 +305,7 @@ namespace PELNODEX.BLL
                 pager.Order = order;
                 // The meaning of sort type 3 is set by the paging procedure, which uses the Order
                 // text given above.
-                pager.SortType = 3;
+                pager.SortType = (int)NetPager.SqlSortType.Multi;
                 pager.PageSize = pagesize;
 
                 IList<RequestInfo> list = GetRequestInfoListPage(pager);

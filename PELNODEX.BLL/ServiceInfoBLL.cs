@@ -995,7 +995,7 @@ namespace PELNODEX.BLL
                 pager.Order = strOrder;
                 // SortType 3 is passed along with a full custom Order string; the paging procedure
                 // decides how the two combine.
-                pager.SortType = 3;
+                pager.SortType = (int)NetPager.SqlSortType.Multi;
                 pager.PageSize = pagesize;
                 //获得列表
                 IList<ServiceInfo> list = GetServiceInfoListPage(pager);

@@ -237,7 +237,7 @@ namespace PELNODEX.BLL
                 pager.TableName = "WorksShare";
                 pager.PrimaryKey = "ShareID";
                 pager.Order = "createDate desc,ShareID desc";
-                pager.SortType = 3;
+                pager.SortType = (int)NetPager.SqlSortType.Multi;
                 pager.Where = "";
                 pager.PageSize = pagesize;
                 pager.PageIndex = pageindex;
