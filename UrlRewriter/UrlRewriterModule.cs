@@ -19,8 +19,6 @@ namespace UrlRewriter
             // Path has no query string; the original query is added back in ReWritePath.
             string requestUrl = app.Request.Path;
 
-            var headers = app.Request.Headers;
-
             var configs = Config.Instance.Elements;
             // First matching rule wins, so the order in Config decides which rule applies.
             foreach (var config in configs)
