@@ -166,10 +166,10 @@ namespace PELNODEX.BLL
                     order.Duration = service.Duration;
                     // The two cookie values are copied onto the order, or stored as empty strings
                     // when the cookie is absent; this needs a live HttpContext.
-                    HttpCookie wmas_uk = HttpContext.Current.Request.Cookies["nwr_wmas_userkey"];
-                    HttpCookie wmas_ck = HttpContext.Current.Request.Cookies["nwr_wmas_cikey"];
-                    order.WMAS_UK = wmas_uk == null ? "" : wmas_uk.Value;
-                    order.WMAS_CK = wmas_ck == null ? "" : wmas_ck.Value;
+                    HttpCookie userKeyCookie = HttpContext.Current.Request.Cookies["nwr_wmas_userkey"];
+                    HttpCookie ciKeyCookie = HttpContext.Current.Request.Cookies["nwr_wmas_cikey"];
+                    order.WMAS_UK = userKeyCookie == null ? "" : userKeyCookie.Value;
+                    order.WMAS_CK = ciKeyCookie == null ? "" : ciKeyCookie.Value;
 
                     // Ship charge is set only for shippable services and is not added to the total
                     // computed below.
